@@ -409,7 +409,7 @@ namespace AssetTracker
 		}
 		private void infoToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			AboutBox1 nBox = new AboutBox1(AssetTracker.registeredTo);
+			AboutBox1 nBox = new AboutBox1(registeredTo);
 			nBox.ShowDialog();
 		}	
 		

@@ -504,13 +504,13 @@ namespace AssetTracker
             switch (tabControlLeft.SelectedIndex)
             {
                 case 0:
-                    toolStripChooseLeft.Image = AssetTracker.Properties.Resources.system;
+                    toolStripChooseLeft.Image = Properties.Resources.system;
                     break;
                 case 1:
-                    toolStripChooseLeft.Image = AssetTracker.Properties.Resources.cam_32;
+                    toolStripChooseLeft.Image = Properties.Resources.cam_32;
                     break;
                 case 2:
-                    toolStripChooseLeft.Image = AssetTracker.Properties.Resources.find;
+                    toolStripChooseLeft.Image = Properties.Resources.find;
                     break;
             }
             toolStripChooseLeft.Text = tabControlLeft.SelectedTab.Text;
@@ -560,7 +560,7 @@ namespace AssetTracker
                 }
                 isMinimizedPanel = false;
                 splitContainer1.Panel2.Show();
-                toolStripEnlargeData.Image = AssetTracker.Properties.Resources.enlarge;
+                toolStripEnlargeData.Image = Properties.Resources.enlarge;
             }
             else
             {
@@ -580,7 +580,7 @@ namespace AssetTracker
                 splitContainer1.Orientation = Orientation.Horizontal;
                 isMinimizedPanel = true;
                 splitContainer1.Panel2.Show();
-                toolStripEnlargeData.Image = AssetTracker.Properties.Resources.enlarge_re;
+                toolStripEnlargeData.Image = Properties.Resources.enlarge_re;
             }
             isMinimizingPanel = false;
         }

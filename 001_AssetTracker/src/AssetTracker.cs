@@ -18,6 +18,21 @@ namespace AssetTracker
     public partial class AssetTracker : Form
     {
 		public const string version = "1.26";
+        /// <summary>
+        /// The current folder when the program started; config.cfg and the .lst files live there.
+        /// </summary>
+        public static string startedFromDirectory = Directory.GetCurrentDirectory();
+        static Thread ms_oThread;
+        Thread summary_Thread;
+        Thread license_Thread;
+        Thread snapshot_Thread;
+        Thread allList_Thread;
+        Thread autoupdate_Thread;
+        Thread search_Thread;
+        InputBox box = new InputBox();
+        delegate void MethodTreeViewTreeNode(TreeView tv, string tn, string key, string imagekey);
+        delegate void MethodTreeNodeTreeNode(TreeView tv, string tnparent, string tn, string key, string imagekey);
+        delegate void MethodSortSnapshots();
         public string file_license;
         public string file_groups;
         public string file_osversions;
@@ -357,6 +372,12 @@ namespace AssetTracker
         private void toolStripEnlargeData_MouseMove(object sender, MouseEventArgs e)
         {
             statusBarText.Text = "Expand the dataview.";
+        }
+
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new AssetTracker());
         }
 
         public AssetTracker()

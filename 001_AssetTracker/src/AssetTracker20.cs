@@ -137,22 +137,6 @@ namespace AssetTracker
         }
 
         /// <summary>
-        /// Returns the MD5 hash of the UTF-8 bytes as 32 lowercase hex characters, two per byte.
-        /// </summary>
-        private string encrypt(string password)
-        {
-            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-            byte[] data = System.Text.Encoding.UTF8.GetBytes(password);
-            data = md5.ComputeHash(data);
-            StringBuilder build = new StringBuilder();
-            foreach (byte d in data)
-            {
-                build.Append(d.ToString("x2").ToLower());
-            }
-            password = build.ToString();
-            return password;
-        }
-        /// <summary>
         /// The registration file holds name|hash on its first line; it counts as registered only
         /// when the name's hash equals the stored hash.
         /// </summary>
@@ -260,7 +244,7 @@ namespace AssetTracker
             }
         }
 
-        private void getComputerInfo(string computer)
+        internal void getComputerInfo(string computer)
         {
             if (!File.Exists(PATHVBSCRIPT))
             {
