@@ -1,9 +1,8 @@
-// Tests of AssetTracker's main form, built as Main builds it and loaded as at a start, on an
-// install folder and asset files that each test makes (run in stubs/winenv.sh's environment).
+// Tests of AssetTracker's main form, started as Main starts it, on an install folder and asset
+// files that each test makes, and of the converters its views rest on.
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ATSilentUpdater;
 using Xunit;
@@ -12,77 +11,8 @@ using MainForm = global::AssetTracker.AssetTracker;
 namespace AssetTracker.Tests
 {
     [Collection("Services")]
-    public class AssetTrackerTests : IDisposable
+    public class AssetTrackerTests : FormTest
     {
-        protected readonly string dir = Path.Combine(Environment.GetEnvironmentVariable("tmp"), "formtest-" + Guid.NewGuid().ToString("N"));
-        protected readonly string assets;
-        protected MainForm form;
-
-        public AssetTrackerTests()
-        {
-            assets = Path.Combine(dir, "assets");
-            Directory.CreateDirectory(assets);
-            Directory.CreateDirectory(Path.Combine(dir, "snapshots"));
-            Config();
-        }
-
-        public void Dispose()
-        {
-            if (form != null)
-            {
-                form.Dispose();
-            }
-        }
-
-        // config.cfg as the defaults write it, with the folders of this test and no update check.
-        protected void Config(params string[] common)
-        {
-            File.WriteAllLines(Path.Combine(dir, "config.cfg"), new[] {
-                "[Common]", "ASSETDIRECTORY=" + assets, "SNAPSHOTDIRECTORY=" + Path.Combine(dir, "snapshots"),
-                "PATHVBSCRIPT=" + ServiceTests.Collector,
-                "WARNINGDAYS=31", "DELETEDAYS=60", "UPDATEDAYS=59", "CHECKFORUPDATES=False", "CACHEDMODE=False" }
-                .Concat(common).Concat(new[] { "[Licenses]", "SHOWUPDATES=0", "[Snapper]", "HOUR=12,23",
-                "IGNOREENTRIES=HD.PartitionSize,USER.NetworkDrive,OS.LastBootUpTime" }));
-        }
-
-        protected string Asset(string computer, params string[] lines)
-        {
-            string file = Path.Combine(assets, computer + ".AT");
-            File.WriteAllLines(file, new[] { "<SYSTEM>" + computer + "<" }.Concat(lines));
-            return file;
-        }
-
-        // Starts the program as Main does: in its install folder, the form shown, so Form1_Load runs.
-        protected MainForm Start()
-        {
-            MainForm.startedFromDirectory = dir;
-            Directory.SetCurrentDirectory(dir);
-            form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
-        protected T Get<T>(string field)
-        {
-            return (T)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        protected object Call(string method, params object[] args)
-        {
-            return typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        protected static ListViewItem Row(ListView list, string text)
-        {
-            return list.Items.Cast<ListViewItem>().Single(i => i.Text == text);
-        }
-
-        protected static string[] Texts(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-        }
-
         // A1: the asset folder read into the tree (All, groups, Unassigned), summary and overview.
         [Fact]
         public void StartLoadsTheAssetFolderIntoTreeSummaryAndOverview()
