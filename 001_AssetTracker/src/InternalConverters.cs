@@ -70,24 +70,21 @@ namespace AssetTracker
             }
         }
 
+        //fixed values for encryption, the same as in ATSilentUpdaterService.decryptPass
+        const string passPharse = "PASSPHRASE_PLACEHOLDER";					//can be any string
+        const string saltValue = "SALT_PLACEHOLDER";						//can be any string
+        const string hashAlgorithm = "SHA1";						//can be "MD5"
+        const int passwordIterations = 3;							//can be any number
+        const string initVector = "IV_PLACEHOLDER16";		//must be exactly 16 bytes long
+        const int keySize = 256;												//can be 192 or 128
+
         /// <summary>
         /// Encrypts the password for config.cfg with the same values that
         /// ATSilentUpdaterService.decryptPass decrypts it with.
         /// </summary>
         public static string encryptPass(string pwd)
         {
-            //fixed values for encryption
-            string passPharse = "PASSPHRASE_PLACEHOLDER";					//can be any string
-            string saltValue = "SALT_PLACEHOLDER";						//can be any string
-            string hashAlgorithm = "SHA1";						//can be "MD5"
-            int passwordIterations = 3;							//can be any number
-            string initVector = "IV_PLACEHOLDER16";		//must be exactly 16 bytes long
-            int keySize = 256;												//can be 192 or 128
-
-            //call encrypt function
-            pwd = RijndaelCrypt.Encrypt(pwd, passPharse, saltValue, hashAlgorithm, passwordIterations, initVector, keySize);
-
-            return pwd;
+            return RijndaelCrypt.Encrypt(pwd, passPharse, saltValue, hashAlgorithm, passwordIterations, initVector, keySize);
         }
 
         /// <summary>
@@ -95,18 +92,7 @@ namespace AssetTracker
         /// </summary>
         public static string decryptPass(string pwd)
         {
-            //fixed values for decryption
-            string passPharse = "PASSPHRASE_PLACEHOLDER";					//can be any string
-            string saltValue = "SALT_PLACEHOLDER";						//can be any string
-            string hashAlgorithm = "SHA1";						//can be "MD5"
-            int passwordIterations = 3;							//can be any number
-            string initVector = "IV_PLACEHOLDER16";		//must be exactly 16 bytes long
-            int keySize = 256;												//can be 192 or 128
-
-            //call decrypt function
-            pwd = RijndaelCrypt.Decrypt(pwd, passPharse, saltValue, hashAlgorithm, passwordIterations, initVector, keySize);
-
-            return pwd;
+            return RijndaelCrypt.Decrypt(pwd, passPharse, saltValue, hashAlgorithm, passwordIterations, initVector, keySize);
         }
 
         /// <summary>
