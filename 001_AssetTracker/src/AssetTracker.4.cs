@@ -592,6 +592,7 @@ namespace AssetTracker
                             typeAL.Add(currentKey);
                         }
                     }
+                    fileReader.Close();
                     if (hasSoftware)
                         break;
                 }
@@ -703,6 +704,7 @@ namespace AssetTracker
                             lastPoint = count;
                         }
                     }
+                    fileReader.Close();
                 }
                 catch (Exception ee)
                 {

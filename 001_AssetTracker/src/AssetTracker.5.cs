@@ -166,7 +166,7 @@ namespace AssetTracker
 		private void menuComputerListRightClick_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The context menu is suppressed for the first top-level node.
-			if (treeViewComputers.SelectedNode != null && treeViewComputers.SelectedNode.Index == 0)
+			if (treeViewComputers.SelectedNode != null && treeViewComputers.SelectedNode == treeViewComputers.Nodes[0])
 			{
 				e.Cancel = true;
 			}

@@ -216,6 +216,10 @@ namespace AssetTracker
         private void getComputerInfoPre()
         {
             DialogResult result = DialogResult.None;
+            // The focus is read before the warning, which takes it away until the form is
+            // active again.
+            bool treeFocused = treeViewComputers.Focused;
+            bool overviewFocused = listViewOverview.Focused;
             // The warning is shown once per run; after the first answer every later update
             // proceeds without asking, even if the first answer was No.
             if (manualUpdateWarnOnlyOnce == false)
@@ -229,11 +233,11 @@ namespace AssetTracker
             {
                 // The target comes from whichever control has focus: the selected tree node, or
                 // every selected row of the overview.
-                if (treeViewComputers.Focused)
+                if (treeFocused)
                 {
                     getComputerInfo(treeViewComputers.SelectedNode.Name);
                 }
-                if (listViewOverview.Focused)
+                if (overviewFocused)
                 {
                     for (int i = 0; i < listViewOverview.Items.Count; i++)
                     {
@@ -261,27 +265,25 @@ namespace AssetTracker
                 tn.SelectedImageKey = "ic_refresh";
             }
 
-            // Hands the name to the worker thread through a field, because ThreadStart takes no
-            // argument.
-            updateThisComputer = computer;
-
-            Thread updatePC = new Thread(new ThreadStart(updateComputerNow));
+            // The name is handed to the worker thread as its argument, so each thread keeps its
+            // own computer when several updates start at once.
+            Thread updatePC = new Thread(new ParameterizedThreadStart(updateComputerNow));
             updatePC.IsBackground = true;
             updatePC.SetApartmentState(ApartmentState.MTA);
-            updatePC.Start();
+            updatePC.Start(computer);
 
         }
 
-        private void updateComputerNow()
+        private void updateComputerNow(object computerArg)
         {
-            // Read once at the start, because a later getComputerInfo call overwrites this shared
-            // field while the script is still running.
-            string computer = updateThisComputer;
+            string computer = (string)computerArg;
             // The setting is compared as the string "False"; any other value takes the
             // alternate-credentials path below.
             if (manualUpdate == "False")
             {
-                Process getinfo = Process.Start(vbsScript, computer + " " + assetFolder);
+                // vbsScript comes wrapped in quotes, which Process.Start does not take as a file
+                // name, so the plain path is started.
+                Process getinfo = Process.Start(PATHVBSCRIPT, computer + " " + assetFolder);
                 getinfo.WaitForExit();
             }
             else
@@ -320,6 +322,12 @@ namespace AssetTracker
             // box; the node keeps whatever icon it had.
             try
             {
+                // In cached mode the new file is first copied from the selected asset folder into
+                // the cache, which is read here.
+                if (cachedMode == true)
+                {
+                    File.Copy(folderBrowserAssetDir.SelectedPath + "\\" + computer + ".AT", pathToDatFiles + "\\" + computer + ".AT", true);
+                }
                 StreamReader sr = new StreamReader(pathToDatFiles + "\\" + computer + ".AT");
                 // Each line holds a type between angle brackets followed by its value, as in
                 // <SYSTEM.Type>Laptop<. A line with no match gives empty groups and is ignored.
@@ -370,12 +378,6 @@ namespace AssetTracker
                     }
                 }
                 sr.Close();
-                // In cached mode the file is copied from the selected asset folder only when no
-                // local copy exists yet.
-                if (cachedMode == true && !File.Exists(pathToDatFiles + "\\" + computer + ".AT"))
-                {
-                    File.Copy(folderBrowserAssetDir.SelectedPath + "\\" + computer + ".AT", pathToDatFiles + "\\" + computer + ".AT");
-                }
                 debugtextbox.Text += "\n" + computer + " updated!";
                 statusBarText.Text = computer + " updated!";
             }

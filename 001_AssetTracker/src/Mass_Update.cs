@@ -105,15 +105,24 @@ namespace AssetTracker
                     }
                     catch (Exception ei)
                     {
-                        at.debugtextbox.Text += "\nException in Mass Update:" + ei.Message;
+                        debug("\nException in Mass Update:" + ei.Message);
                     }
                 }
-                at.debugtextbox.Text += "\nMass update started for: " + computer + "(" + vbsScript + " " + computer + " " + assetFolder + ")";
+                debug("\nMass update started for: " + computer + "(" + vbsScript + " " + computer + " " + assetFolder + ")");
             }
             foreach (Process p in running)
             {
                 p.WaitForExit();
             }
+        }
+
+        /// <summary>
+        /// Appends to the main form's debug box on its own thread: text set from this worker while
+        /// that thread paints crashes Mono's native text drawing.
+        /// </summary>
+        private void debug(string text)
+        {
+            at.BeginInvoke((MethodInvoker)delegate { at.debugtextbox.Text += text; });
         }
 
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
