@@ -16,6 +16,15 @@
 # sets HKLM\Software\AssetTracker Install_Dir to INSTALL_DIR when not set yet (the installer's
 # job), puts stubs/system32 (holding wscript.exe, as Windows' System32 does) first on PATH,
 # sets MONO_IOMAP=all and runs COMMAND.
+# The stand-ins for what else Windows, other computers and the maker's servers give (README):
+#   remote tools: stubs/system32/compmgmt.msc and mstsc.exe linked into %SystemRoot%\system32
+#     (they and explorer.exe record their command lines in .win/started.log);
+#   the update server: http_proxy=http://127.0.0.1:$AT_UPDATE_PORT (default 8126), where
+#     stubs/UpdateServer answers for the maker's server; no_proxy is cleared so nothing bypasses it;
+#   the printer: when CUPS is installed and has no printer PDF, starts cupsd if it is not running
+#     and adds the cups-pdf printer PDF as the default (PDFs are written to ~/PDF);
+#   the process name: .win/bin/AssetTracker, a copy of mono on PATH. Mono names a process after
+#     its executable, so `AssetTracker AssetTracker.exe` runs as "AssetTracker", as on Windows.
 set -e
 if [ $# -lt 2 ]; then
 	echo "usage: $0 INSTALL_DIR COMMAND [ARGS...]" >&2
@@ -51,5 +60,21 @@ type=\"string\">$value</value>"
 	fi
 	printf '%s\n%s\n</values>\n' "$rest" "$entry" > "$key/values.xml"
 fi
+
+for f in compmgmt.msc mstsc.exe; do
+	mkdir -p "$SystemRoot/system32"
+	[ -e "$SystemRoot/system32/$f" ] || ln -s "$stubs/system32/$f" "$SystemRoot/system32/$f"
+done
+export http_proxy="http://127.0.0.1:${AT_UPDATE_PORT:-8126}"
+unset no_proxy NO_PROXY
+if command -v lpadmin >/dev/null && ! lpstat -p PDF >/dev/null 2>&1; then
+	pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
+	for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+	lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+	lpadmin -d PDF
+fi
+mkdir -p "$win/bin"
+[ -x "$win/bin/AssetTracker" ] || cp "$(readlink -f "$(command -v mono)")" "$win/bin/AssetTracker"
+export PATH="$win/bin:$PATH"
 
 exec "$@"
