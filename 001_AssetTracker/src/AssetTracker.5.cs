@@ -166,7 +166,7 @@ namespace AssetTracker
 		private void menuComputerListRightClick_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The context menu is suppressed for the first top-level node.
-			if (treeViewComputers.SelectedNode != null && treeViewComputers.SelectedNode.Index == 0)
+			if (treeViewComputers.SelectedNode != null && treeViewComputers.SelectedNode.Level == 0 && treeViewComputers.SelectedNode.Index == 0)
 			{
 				e.Cancel = true;
 			}
@@ -789,6 +789,8 @@ namespace AssetTracker
 					{
 						// The updater starts first, then this process exits so its files are free.
 						System.Diagnostics.Process.Start("AssetTrackerUpdater.exe");
+						// The tray icon goes first: Exit leaves it to a finalizer, which under Mono hangs or throws.
+						systrayIcon.Dispose();
 						Environment.Exit(0);
 					}
 					return "newerversion";
@@ -822,6 +824,9 @@ namespace AssetTracker
 			pd.Document = printDoc;
 			if (pd.ShowDialog() == DialogResult.OK)
 			{
+				// Mono's print preview leaves its preview controller on the document (.NET restores
+				// it), so the default one is set again or Print only previews.
+				printDoc.PrintController = new PrintControllerWithStatusDialog(new System.Drawing.Printing.StandardPrintController());
 				printDoc.Print();
 			}
 		}

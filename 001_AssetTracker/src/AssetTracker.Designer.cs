@@ -1561,6 +1561,8 @@ namespace AssetTracker
             this.systrayIcon.Text = "AssetTracker";
             this.systrayIcon.Visible = true;
             this.systrayIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon1_MouseDoubleClick);
+            // Mono's NotifyIcon(IContainer) does not add itself, and an icon left to its finalizer throws at exit.
+            this.components.Add(this.systrayIcon);
             // 
             // AssetTracker
             // 

@@ -198,6 +198,8 @@ namespace AssetTracker
                 ShowWindow(wnd, 3);
                 BringWindowToTop(wnd);
                 SetActiveWindow(wnd);
+                // The tray icon goes first: Exit leaves it to a finalizer, which under Mono hangs or throws.
+                systrayIcon.Dispose();
                 System.Environment.Exit(0);
             }
         }
@@ -658,6 +660,9 @@ namespace AssetTracker
         private void getOwnerName()
         {
             string hostname = treeViewComputers.SelectedNode.Name.ToString();
+            // Waits for the box to show, or ShowInputBox's default text overwrites a quick answer.
+            while (!box.Visible)
+                Thread.Sleep(50);
             try
             {
                 RegistryKey prefKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname).OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\", true);
