@@ -18,7 +18,8 @@
 # sets MONO_IOMAP=all and runs COMMAND.
 # The stand-ins for what else Windows, other computers and the maker's servers give (README):
 #   remote tools: stubs/system32/compmgmt.msc and mstsc.exe linked into %SystemRoot%\system32
-#     (they and explorer.exe record their command lines in .win/started.log);
+#     (they, explorer.exe and AssetTrackerUpdater.exe, found on PATH, record their command lines
+#     in .win/started.log);
 #   the update server: http_proxy=http://127.0.0.1:$AT_UPDATE_PORT (default 8126), where
 #     stubs/UpdateServer answers for the maker's server; no_proxy is cleared so nothing bypasses it;
 #   the printer: when CUPS is installed and has no printer PDF, starts cupsd if it is not running
@@ -68,10 +69,9 @@ done
 export http_proxy="http://127.0.0.1:${AT_UPDATE_PORT:-8126}"
 unset no_proxy NO_PROXY
 if command -v lpadmin >/dev/null && ! lpstat -p PDF >/dev/null 2>&1; then
-	pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
-	for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
-	lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
-	lpadmin -d PDF
+	pgrep -x cupsd >/dev/null || /usr/sbin/cupsd || true
+	for i in 1 2 3 4 5 6 7 8 9 10; do lpstat -r 2>/dev/null | grep -q "scheduler is running" && break; sleep 0.5; done
+	lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null && lpadmin -d PDF || true
 fi
 mkdir -p "$win/bin"
 [ -x "$win/bin/AssetTracker" ] || cp "$(readlink -f "$(command -v mono)")" "$win/bin/AssetTracker"

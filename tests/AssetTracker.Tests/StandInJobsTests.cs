@@ -1,0 +1,212 @@
+// Tests of the jobs that reach Windows, other computers and the maker's servers (A17, A23-A27),
+// run on the stand-ins of stubs/ (the PDF printer, the remote tools, the update server, user32).
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using MainForm = global::AssetTracker.AssetTracker;
+
+namespace AssetTracker.Tests
+{
+    [Collection("Services")]
+    public class StandInJobsTests : FormTest
+    {
+        // A17: page setup to landscape, a preview, then Print... with OK writes the summary as a PDF.
+        [Fact]
+        public void PageSetupPreviewAndPrintWriteAPdf()
+        {
+            Asset("pc1", "<OS>Windows XP Professional<");
+            Start();
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            string[] before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs) : new string[0];
+
+            Answer(f => f.Text == "Page Setup", f =>
+            {
+                Controls(f).OfType<RadioButton>().Single(r => r.Text.Replace("&", "") == "Landscape").Checked = true;
+                f.AcceptButton.PerformClick();
+            }, () => Call("pageSetupToolStripMenuItem_Click", null, EventArgs.Empty));
+            Answer(f => f is PrintPreviewDialog, f => f.Close(), () => Call("printPreviewToolStripMenuItem_Click", null, EventArgs.Empty));
+            Answer(f => f.Text == "Print", f => f.AcceptButton.PerformClick(), () => Call("printerSettingsToolStripMenuItem_Click", null, EventArgs.Empty));
+
+            string pdf = null;
+            Wait(() => (pdf = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Except(before).FirstOrDefault() : null) != null);
+            Wait(() => File.ReadAllText(pdf).Contains("%%EOF"));
+            Assert.Contains("/MediaBox [0 0 841 594]", File.ReadAllText(pdf));
+            File.Delete(pdf);
+        }
+
+        // A23: Manage, Remote desktop and Explorer (C$) start their programs for the selected computer.
+        [Theory]
+        [InlineData("manageToolStripMenuItem_Click", "compmgmt.msc /computer:pc1")]
+        [InlineData("remoteDesktopToolStripMenuItem_Click", "mstsc.exe /v:pc1")]
+        // Mono splits the arguments as a shell does, so the backslashes of \\pc1\c$ are lost.
+        [InlineData("explorerCToolStripMenuItem_Click", "explorer.exe \\pc1c$")]
+        public void RemoteToolsStartForTheSelectedComputer(string handler, string started)
+        {
+            Asset("pc1", "<OS>Windows XP Professional<");
+            Start();
+            string log = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("SystemRoot")), "started.log");
+            int before = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+            form.treeViewComputers.SelectedNode = form.treeViewComputers.Nodes["All"].Nodes["pc1"];
+
+            Call(handler, null, EventArgs.Empty);
+
+            Wait(() => File.Exists(log) && File.ReadAllLines(log).Length > before);
+            Assert.Equal(started, File.ReadAllLines(log)[before]);
+        }
+
+        // A24: at start the stand-in server reports a newer version; the question is answered No.
+        [Fact]
+        public void StartSaysANewerVersionExists()
+        {
+            Config("CHECKFORUPDATES=True");
+            Asset("pc1", "<OS>Windows XP Professional<");
+            StringWriter requests = new StringWriter();
+
+            UpdateServer("1.27", requests, () => Answer(f => f.Text == "Update now?", f => f.DialogResult = DialogResult.No, () => Start()));
+
+            Assert.Equal("There is a newer Version available (1.27)!", Get<ToolStripStatusLabel>("statusBarText").Text);
+            Assert.Contains("POST http://updates.example/checkversion.php", requests.ToString());
+            Assert.Contains("VERSION=1.26&REGGED=Unregistered", requests.ToString());
+        }
+
+        // The version comparison: the same version is up to date; an error text from the request
+        // (nothing listens on the port) is no version at all.
+        [Theory]
+        [InlineData("1.26", "uptodate")]
+        [InlineData(null, null)]
+        public void VersionComparison(string reported, string expected)
+        {
+            Asset("pc1", "<OS>Windows XP Professional<");
+            Start();
+            string result = "unset";
+
+            UpdateServer(reported, new StringWriter(), () => result = (string)Call("checkForUpdatesNow"));
+
+            Assert.Equal(expected, result);
+        }
+
+        // A25: with no regged file, or one whose hash does not match, the program stays unregistered.
+        [Theory]
+        [InlineData(null)]
+        [InlineData("Someone|not-the-hash")]
+        public void AboutBoxAndTitleSayUnregistered(string regged)
+        {
+            if (regged != null)
+                File.WriteAllText(Path.Combine(dir, "regged"), regged);
+            Asset("pc1", "<OS>Windows XP Professional<");
+            Start();
+            string label = null;
+
+            Answer(f => f is AboutBox1, f => { label = Controls(f).Single(c => c.Name == "labelRegisteredTo").Text; f.Close(); },
+                () => Call("infoToolStripMenuItem_Click", null, EventArgs.Empty));
+
+            Assert.Equal("Registered to: Unregistered", label);
+            Assert.EndsWith("1.26 - Unregistered", form.Text);
+            Assert.Contains("Register Now!", Get<ToolStripMenuItem>("menuHelp").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            Assert.Equal(regged != null, File.Exists(Path.Combine(dir, "regged")));
+        }
+
+        // A26: the tray icon's double-click hides the window, its menu opens and hides it. Minimising
+        // calls user32's ShowWindow, answered here by the stand-in (Mono reports a window minimised
+        // only through a window manager, so OnResize's branch and the balloon tip are seen on screen).
+        [Fact]
+        public void TrayHidesAndShowsTheWindow()
+        {
+            Asset("pc1", "<OS>Windows XP Professional<");
+            Start();
+
+            Call("notifyIcon1_MouseDoubleClick", null, null);
+            Assert.False(form.Visible);
+            Call("itemOpen_Click", null, EventArgs.Empty);
+            Assert.True(form.Visible);
+            Call("itemHide_Click", null, EventArgs.Empty);
+            Assert.False(form.Visible);
+            Assert.Equal(1, typeof(MainForm).GetMethod("ShowWindow", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { form.Handle, 0 }));
+        }
+
+        // A27: an exception that reaches Application.ThreadException shows the error report.
+        [Fact]
+        public void UnhandledExceptionShowsTheErrorReport()
+        {
+            Asset("pc1", "<OS>Windows XP Professional<");
+            Start();
+            Exception error = Assert.ThrowsAny<TargetInvocationException>(() => Call("Edit_Click", null, EventArgs.Empty)).InnerException;
+            string[] lines = null;
+
+            Answer(f => f is ErrorReport, f => { lines = ((TextBox)Controls(f).Single(c => c.Name == "textBoxError")).Lines; f.Close(); },
+                () => Call("ThreadExceptionFunction", null, new ThreadExceptionEventArgs(error)));
+
+            Assert.Equal("AssetTracker version: 1.26", lines[0]);
+            Assert.Contains("\nError: '" + error.Message + "'\n", string.Join("\n", lines));
+            Assert.Contains("TargetSite: " + error.TargetSite.Name, lines);
+        }
+
+        // Runs call while a timer waits for the form that match picks (a modal dialog) and hands it to act.
+        static void Answer(Func<Form, bool> match, Action<Form> act, Action call)
+        {
+            bool answered = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
+                if (dialog != null && dialog.Visible)
+                {
+                    timer.Stop();
+                    answered = true;
+                    act(dialog);
+                }
+            };
+            timer.Start();
+            try
+            {
+                call();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.True(answered);
+        }
+
+        static Control[] Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c))).ToArray();
+        }
+
+        // Runs call with the program's requests going to stubs/UpdateServer answering version on a
+        // free loopback port (or, for null, to a port where nothing listens), as http_proxy does.
+        static void UpdateServer(string version, TextWriter requests, Action call)
+        {
+            TcpListener listener = version != null ? global::UpdateServer.Program.Start(version, 0, requests) : new TcpListener(IPAddress.Loopback, 0);
+            if (version == null)
+                listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            if (version == null)
+                listener.Stop();
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            try
+            {
+                call();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                listener.Stop();
+            }
+        }
+
+        static void Wait(Func<bool> condition)
+        {
+            for (int i = 0; i < 300 && !condition(); i++)
+                Thread.Sleep(100);
+            Assert.True(condition());
+        }
+    }
+}
