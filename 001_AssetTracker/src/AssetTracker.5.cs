@@ -789,8 +789,8 @@ namespace AssetTracker
 					{
 						// The updater starts first, then this process exits so its files are free.
 						System.Diagnostics.Process.Start("AssetTrackerUpdater.exe");
-						// The tray icon goes first: Exit leaves it to a finalizer, which under Mono hangs or throws.
-						systrayIcon.Dispose();
+						// The form goes first: Exit leaves it and its tray icon to finalizers, which under Mono hang or throw.
+						this.Dispose();
 						Environment.Exit(0);
 					}
 					return "newerversion";
