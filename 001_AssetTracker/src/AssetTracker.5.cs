@@ -789,6 +789,8 @@ namespace AssetTracker
 					{
 						// The updater starts first, then this process exits so its files are free.
 						System.Diagnostics.Process.Start("AssetTrackerUpdater.exe");
+						// The form goes first: Exit leaves it and its tray icon to finalizers, which under Mono hang or throw.
+						this.Dispose();
 						Environment.Exit(0);
 					}
 					return "newerversion";
@@ -822,6 +824,9 @@ namespace AssetTracker
 			pd.Document = printDoc;
 			if (pd.ShowDialog() == DialogResult.OK)
 			{
+				// Mono's print preview leaves its preview controller on the document (.NET restores
+				// it), so the default one is set again or Print only previews.
+				printDoc.PrintController = new PrintControllerWithStatusDialog(new System.Drawing.Printing.StandardPrintController());
 				printDoc.Print();
 			}
 		}
