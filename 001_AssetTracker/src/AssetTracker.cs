@@ -22,7 +22,7 @@ namespace AssetTracker
         /// The current folder when the program started; config.cfg and the .lst files live there.
         /// </summary>
         public static string startedFromDirectory = Directory.GetCurrentDirectory();
-        static Thread ms_oThread;
+        internal static Thread ms_oThread;
         Thread summary_Thread;
         Thread license_Thread;
         Thread snapshot_Thread;

@@ -1,16 +1,24 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace AssetTracker
 {
     /// <summary>
-    /// Splash screen shown on its own thread while AssetTracker loads. The static methods may be
-    /// called from any thread; calls made while no splash is shown do nothing.
+    /// Splash screen shown on its own thread while AssetTracker loads. The splash thread draws
+    /// only while the loading thread waits for it (Mono's X11 and GDI+ drivers crash when two
+    /// threads draw at once): each step is handed over and drawn before the caller goes on.
+    /// Calls made while no splash is shown do nothing.
     /// </summary>
     public class SplashScreen : Form
     {
-        // Set only once the form's handle exists, so Invoke on it can always be used.
-        private static volatile SplashScreen ms_frmSplash = null;
+        private static readonly object turn = new object();
+        // The splash while it is shown, the step handed over and whether to close it.
+        private static SplashScreen ms_frmSplash = null;
+        private static string nextStep = null;
+        private static bool closeSplash = false;
+        // The splash thread that has finished, so a later call does not wait for it.
+        private static Thread finishedThread = null;
 
         public SplashScreen()
         {
@@ -18,27 +26,40 @@ namespace AssetTracker
         }
 
         /// <summary>
-        /// Creates the splash and runs it on the calling thread until it is closed.
+        /// Creates and shows the splash on the calling thread, then draws each step handed over
+        /// until it is closed.
         /// </summary>
         public static void ShowForm()
         {
-            SplashScreen splash = new SplashScreen();
-            IntPtr handle = splash.Handle;
-            ms_frmSplash = splash;
-            Application.Run(splash);
+            lock (turn)
+            {
+                ms_frmSplash = new SplashScreen();
+                ms_frmSplash.Show();
+                while (!closeSplash)
+                {
+                    if (nextStep != null)
+                    {
+                        ms_frmSplash.labelStep.Text = nextStep;
+                        nextStep = null;
+                    }
+                    Application.DoEvents();
+                    Monitor.PulseAll(turn);
+                    Monitor.Wait(turn);
+                }
+                ms_frmSplash.Close();
+                ms_frmSplash = null;
+                closeSplash = false;
+                finishedThread = Thread.CurrentThread;
+                Monitor.PulseAll(turn);
+            }
         }
 
         /// <summary>
-        /// Shows the text of the current loading step. Skipped while the splash thread has not
-        /// created its form yet or after it was closed.
+        /// Shows the text of the current loading step.
         /// </summary>
         public static void ProgressNextStep(string text)
         {
-            SplashScreen splash = ms_frmSplash;
-            if (splash != null)
-            {
-                splash.Invoke(new MethodInvoker(delegate { splash.labelStep.Text = text; }));
-            }
+            handOver(text, false);
         }
 
         /// <summary>
@@ -46,18 +67,28 @@ namespace AssetTracker
         /// </summary>
         public static void CloseForm()
         {
-            SplashScreen splash = ms_frmSplash;
-            ms_frmSplash = null;
-            if (splash != null)
-            {
-                splash.Invoke(new MethodInvoker(splash.Close));
-            }
+            handOver(null, true);
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        // Waits for a splash thread that is starting, hands it the step and waits until it is drawn.
+        private static void handOver(string text, bool close)
         {
-            ms_frmSplash = null;
-            base.OnFormClosed(e);
+            lock (turn)
+            {
+                Thread splashThread = AssetTracker.ms_oThread;
+                if (ms_frmSplash == null && (splashThread == null || splashThread == finishedThread))
+                {
+                    return;
+                }
+                while (ms_frmSplash == null)
+                {
+                    Monitor.Wait(turn);
+                }
+                nextStep = text;
+                closeSplash = close;
+                Monitor.PulseAll(turn);
+                Monitor.Wait(turn);
+            }
         }
 
         private void InitializeComponent()
