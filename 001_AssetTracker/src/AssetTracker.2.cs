@@ -808,9 +808,7 @@ namespace AssetTracker
             DirectoryInfo di = new DirectoryInfo(pathToDatFiles);
             foreach (string computer in colComputers)
             {
-                // The extension is lower case here. Windows file names ignore case, so this finds
-                // the same ".AT" file.
-                FileInfo fi = new FileInfo(di + @"\" + computer + ".at");
+                FileInfo fi = new FileInfo(di + @"\" + computer + ".AT");
 
                 // check if data are older than the warning period and show an icon if true
                 if (fi.LastWriteTime < System.DateTime.Now.AddDays(0-warningDays) && warningDays > 0)

@@ -624,11 +624,9 @@ namespace AssetTracker
         }
         private void getLastUpdateforComputer(string computer)
         {
-            // The last write time of the computer's ".at" file stands for the last update. The
-            // lower-case extension matches the ".AT" files because Windows file names are
-            // case-insensitive. For a missing file, GetLastWriteTime returns a 1601 date, which
-            // shows as a very large age.
-            DateTime lastUpdate = System.IO.File.GetLastWriteTime(pathToDatFiles + "\\" + computer + ".at");
+            // The last write time of the computer's ".AT" file stands for the last update. For a
+            // missing file, GetLastWriteTime returns a 1601 date, which shows as a very large age.
+            DateTime lastUpdate = System.IO.File.GetLastWriteTime(pathToDatFiles + "\\" + computer + ".AT");
             debugtextbox.Text += "\n" + lastUpdate.ToString("yyyy.MM.dd");
             // ts.Days counts whole 24-hour periods, so "today!" means less than a day ago, not the
             // same calendar date.
