@@ -445,7 +445,7 @@ namespace AssetTracker
 			{
 				// A file that is missing or unreadable throws into the catch below. That computer
 				// is logged and the loop moves on to the next one.
-				StreamReader readFile = new StreamReader(pathToDatFiles + @"\"+filename+".at");
+				StreamReader readFile = new StreamReader(pathToDatFiles + @"\"+filename+".AT");
 				Hashtable hashTable = new Hashtable();
 				
 				string line;
@@ -764,6 +764,8 @@ namespace AssetTracker
 				Used,
 				Have
 			});
+			// The free list is refilled too, so its entries are counted again like on the first load.
+			listViewLicenseGood.Items.Clear();
 			
 			// A load that is still running is aborted before a new one starts, so two loads never
 			// fill the same lists at once.
