@@ -944,7 +944,8 @@ namespace AssetTracker
 
         private void checkBoxBalloonTips_CheckedChanged(object sender, EventArgs e)
         {
-            this.wasChanged = true;
+            if (checkBoxBalloonTips.Checked != at.ballonTips)
+                this.wasChanged = true;
         }
 
         private void buttonCleanCache_Click(object sender, EventArgs e)
@@ -1143,6 +1144,7 @@ namespace AssetTracker
             this.checkedListBoxShowInAllList.View = System.Windows.Forms.View.Details;
             this.checkedListBoxShowInAllList.SelectedIndexChanged += new System.EventHandler(this.checkedListBoxShowInAllList_SelectedIndexChanged);
             this.checkedListBoxShowInAllList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.checkedListBoxShowInAllList_MouseDown);
+            this.checkedListBoxShowInAllList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.checkedListBoxShowInAllList_ItemCheck);
             // 
             // columnHeader1
             // 
