@@ -417,9 +417,11 @@ namespace AssetTracker
 
         private void buttonNoteSave_Click(object sender, EventArgs e)
         {
-            // This uses the selected node's name. The save prompt runs from BeforeSelect, so the
-            // name is still the computer the note belongs to.
-            string noteFile = folderBrowserAssetDir.SelectedPath + "\\" + treeViewComputers.SelectedNode.Name + ".note";
+            // This uses the selected computer, or the computer of the selected category, as
+            // AfterSelect does. The save prompt runs from BeforeSelect, so that is still the
+            // computer the note belongs to.
+            TreeNode node = treeViewComputers.SelectedNode;
+            string noteFile = folderBrowserAssetDir.SelectedPath + "\\" + (node.Parent != null && colComputers.Contains(node.Parent.Name) ? node.Parent.Name : node.Name) + ".note";
             try
             {
                 // The file is written first and deleted when the note is empty, so an empty note
