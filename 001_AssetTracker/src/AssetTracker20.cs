@@ -442,7 +442,7 @@ namespace AssetTracker
                     if (htCompleteData.ContainsKey(group + "." + computer))
                         htCompleteData.Remove(group + "." + computer);
                     htCompleteData.Add(group + "." + computer, result);
-                    detailedViewList.SelectedItems[0].SubItems[1].Name = "wasCompleted";
+                    detailedViewList.SelectedItems[0].Name = "wasCompleted";
                     detailedViewList.SelectedItems[0].SubItems[1].Text = result;
                     saveCompleteData();
                     return;
