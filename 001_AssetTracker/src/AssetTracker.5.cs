@@ -617,7 +617,7 @@ namespace AssetTracker
 			// again.
 			for (int i = 0; i < toolStripOverview.Items.Count; i++)
 			{
-				if (toolStripOverview.Items[i].Pressed)
+				if (toolStripOverview.Items[i] == sender)
 				{
 					toolStripOverview.Items[i].Enabled = false;
 				}
