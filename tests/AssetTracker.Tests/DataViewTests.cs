@@ -173,9 +173,11 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "pc2", "pc1" }, Texts(overview));
             Call("overviewViewList_ColumnReordered", overview, new ColumnReorderedEventArgs(2, 1, overview.Columns[2]));
             Assert.Equal(new[] { "[Overview]", "MEM.Physical=RAM", "CPU=Processor" }, ConfigLines.SkipWhile(l => l != "[Overview]").Take(3));
-            Get<ToolStrip>("toolStripOverview").Items.Cast<ToolStripItem>().Single(i => i.Text == "Office").PerformClick();
+            ToolStripItemCollection buttons = Get<ToolStrip>("toolStripOverview").Items;
+            buttons.Cast<ToolStripItem>().Single(i => i.Text == "Office").PerformClick();
             Get<Thread>("allList_Thread").Join();
             Assert.Equal(new[] { "pc2" }, Texts(overview));
+            Assert.Equal(new[] { "All" }, buttons.Cast<ToolStripItem>().Where(i => i.Enabled && i.Text != "").Select(i => i.Text));
             overview.Items[0].Selected = true;
             Call("overviewViewList_MouseDoubleClick", overview, null);
             Assert.Equal("pc2", form.treeViewComputers.SelectedNode.Parent.Name);
