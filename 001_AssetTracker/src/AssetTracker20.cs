@@ -276,48 +276,51 @@ namespace AssetTracker
 
         }
 
-        private void updateComputerNow(object computerArg)
+        /// <summary>
+        /// Starts the collector for a computer, as updateComputerNow and Mass_Update do: the
+        /// script itself, or wscript.exe with the alternate credentials in its environment.
+        /// </summary>
+        internal static Process startCollector(string computer, string vbsScript, string assetFolder, string manualUpdate, string diffUsername, string diffUserPass, string diffUserDomain)
         {
-            string computer = (string)computerArg;
             // The setting is compared as the string "False"; any other value takes the
             // alternate-credentials path below.
             if (manualUpdate == "False")
             {
                 // vbsScript comes wrapped in quotes, which Process.Start does not take as a file
                 // name, so the plain path is started.
-                Process getinfo = Process.Start(PATHVBSCRIPT, computer + " " + assetFolder);
-                getinfo.WaitForExit();
+                return Process.Start(vbsScript.Trim('"'), computer + " " + assetFolder);
             }
-            else
+            ProcessStartInfo startinfo = new ProcessStartInfo();
+            startinfo.FileName = "wscript.exe";
+            startinfo.Arguments = vbsScript + " " + computer + " " + assetFolder;
+
+            /* AT will provide the needed username and password via enviroment variables */
+            startinfo.EnvironmentVariables.Add("diffUsername", diffUsername);
+            startinfo.EnvironmentVariables.Add("diffUserPass", diffUserPass);
+            startinfo.EnvironmentVariables.Add("diffUserDomain", diffUserDomain);
+
+            // Do not use Windows Shell
+            startinfo.UseShellExecute = false;
+            startinfo.LoadUserProfile = false;
+
+            // Gives wscript a known working directory, taken from the tmp environment
+            // variable.
+            startinfo.WorkingDirectory = Environment.GetEnvironmentVariable("tmp");
+            return Process.Start(startinfo);
+        }
+
+        private void updateComputerNow(object computerArg)
+        {
+            string computer = (string)computerArg;
+            try
             {
-                ProcessStartInfo startinfo = new ProcessStartInfo();
-                startinfo.FileName = "wscript.exe";
-                startinfo.Arguments = vbsScript + " " + computer + " " + assetFolder;
-
-                /* AT will provide the needed username and password via enviroment variables */
-                startinfo.EnvironmentVariables.Add("diffUsername", DIFFUSERNAME);
-                startinfo.EnvironmentVariables.Add("diffUserPass", DIFFUSERPASSPlain);
-                startinfo.EnvironmentVariables.Add("diffUserDomain", DIFFUSERDOMAIN);
-
-                // Do not use Windows Shell
-                startinfo.UseShellExecute = false;
-                startinfo.LoadUserProfile = false;
-
-                // Gives wscript a known working directory, taken from the tmp environment
-                // variable.
-                startinfo.WorkingDirectory = Environment.GetEnvironmentVariable("tmp");
-
-                try
-                {
-                    // WaitForExit keeps this thread blocked until the script has written the .AT
-                    // file read below.
-                    Process getinfo = Process.Start(startinfo);
-                    getinfo.WaitForExit();
-                }
-                catch (Exception ei)
-                {
-                    debugtextbox.Text += "\nException in Update:" + ei.Message;
-                }
+                // WaitForExit keeps this thread blocked until the script has written the .AT
+                // file read below.
+                startCollector(computer, vbsScript, assetFolder, manualUpdate, DIFFUSERNAME, DIFFUSERPASSPlain, DIFFUSERDOMAIN).WaitForExit();
+            }
+            catch (Exception ei)
+            {
+                debugtextbox.Text += "\nException in Update:" + ei.Message;
             }
             debugtextbox.Text += "\nupdateComputerNow started for: " + computer + "(" + vbsScript + " " + computer + " " + assetFolder + ")";
             // A missing .AT file or any read error lands in the catch and only reaches the debug

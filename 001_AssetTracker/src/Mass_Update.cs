@@ -72,41 +72,13 @@ namespace AssetTracker
                     running.RemoveAll(delegate(Process p) { return p.HasExited; });
                 }
                 backgroundWorker1.ReportProgress(i + 1, computer);
-                // The setting is compared as the string "False"; any other value takes the
-                // alternate-credentials path below.
-                if (manualUpdate == "False")
+                try
                 {
-                    // vbsScript comes wrapped in quotes, which Process.Start does not take as a
-                    // file name here, so the plain path is started.
-                    Process getinfo = Process.Start(vbsScript.Trim('"'), computer + " " + assetFolder);
-                    running.Add(getinfo);
+                    running.Add(AssetTracker.startCollector(computer, vbsScript, assetFolder, manualUpdate, diffUsername, diffUserPass, diffUserDomain));
                 }
-                else
+                catch (Exception ei)
                 {
-                    ProcessStartInfo startinfo = new ProcessStartInfo();
-                    startinfo.FileName = "wscript.exe";
-                    startinfo.Arguments = vbsScript + " " + computer + " " + assetFolder;
-
-                    /* AT will provide the needed username and password via enviroment variables */
-                    startinfo.EnvironmentVariables.Add("diffUsername", diffUsername);
-                    startinfo.EnvironmentVariables.Add("diffUserPass", diffUserPass);
-                    startinfo.EnvironmentVariables.Add("diffUserDomain", diffUserDomain);
-
-                    // Do not use Windows Shell
-                    startinfo.UseShellExecute = false;
-                    startinfo.LoadUserProfile = false;
-
-                    startinfo.WorkingDirectory = Environment.GetEnvironmentVariable("tmp");
-
-                    try
-                    {
-                        Process getinfo = Process.Start(startinfo);
-                        running.Add(getinfo);
-                    }
-                    catch (Exception ei)
-                    {
-                        debug("\nException in Mass Update:" + ei.Message);
-                    }
+                    debug("\nException in Mass Update:" + ei.Message);
                 }
                 debug("\nMass update started for: " + computer + "(" + vbsScript + " " + computer + " " + assetFolder + ")");
             }
