@@ -86,7 +86,7 @@ namespace AssetTracker
                 DirectoryInfo dirInfo2 = new DirectoryInfo(folderBrowserSnapshotDir.SelectedPath + "\\" + dir.Name);
                 count++;
                 statusBarText.Text = "Loading snapshots (" + count + "/" + dirInfo.GetDirectories().Length + ")";
-                foreach (FileInfo snapshot in dirInfo2.GetFiles("*.at"))
+                foreach (FileInfo snapshot in dirInfo2.GetFiles("*.AT"))
                 {
                     assetid = snapshot.Name.Substring(0, snapshot.Name.Length - 3);
                     if (colComputers.Contains(assetid))
@@ -997,7 +997,7 @@ namespace AssetTracker
         private void ButtonSearch_Click(object sender, EventArgs e)
         {
             tabControlLeft.SelectedIndex = 2;
-            tabControlRight.SelectedIndex = 4;
+            tabControlRight.SelectedIndex = 5;
             updateSplitterIcon();
             textBoxSearch.Focus();
         }
