@@ -166,7 +166,7 @@ namespace AssetTracker
 		private void menuComputerListRightClick_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The context menu is suppressed for the first top-level node.
-			if (treeViewComputers.SelectedNode != null && treeViewComputers.SelectedNode.Index == 0)
+			if (treeViewComputers.SelectedNode != null && treeViewComputers.SelectedNode == treeViewComputers.Nodes[0])
 			{
 				e.Cancel = true;
 			}
@@ -455,6 +455,10 @@ namespace AssetTracker
 						}
 					}
 					file.Close();
+					// The node and the computers' entries take the new name, so later moves find the group.
+					foreach (object computer in new ArrayList(colGroups.Keys))
+						if ((string)colGroups[computer] == e.Node.Name) colGroups[computer] = e.Label;
+					e.Node.Name = e.Label;
 				}
 			}
 		}

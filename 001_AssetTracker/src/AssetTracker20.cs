@@ -772,6 +772,8 @@ namespace AssetTracker
                     colGroups.Add(line, currentgroup);
                 }
             }
+            // Closed, or the group rewrites meet a sharing violation on the still open file.
+            sr.Close();
             // The "All" button is disabled.
             toolStripOverview.Items[0].Enabled = false;
             node = treeViewComputers.Nodes.Add("Unassigned", "Unassigned");
