@@ -345,7 +345,7 @@ namespace AssetTracker
 				{
 					//node exists already
 					debugtextbox.Text = debugtextbox.Text + "\nNode or Label exists: " + e.Node.Name;
-					e.Node.Name = e.Label;
+					e.CancelEdit = true;
 					MessageBox.Show("Computername or Label already exists!", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				else
