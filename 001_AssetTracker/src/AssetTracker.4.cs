@@ -879,7 +879,8 @@ namespace AssetTracker
                     ListViewItem[] lvi1 = listViewOverview.Items.Find(nodeName, false);
                     foreach (TreeNode tnn in tn)
                     {
-                        treeViewComputers.Nodes.Remove(tnn);
+                        // The nodes sit under the groups; Mono's Nodes.Remove only takes top-level ones.
+                        tnn.Remove();
                         debugtextbox.Text += "\nRemoved from treeview: " + tnn.Text;
                     }
                     foreach (TreeNode tnn1 in tn1)
