@@ -494,7 +494,8 @@ namespace AssetTracker
                         e.Handled = true;
                         break;
                     case Keys.F6:
-                        createSnapshotToolStripMenuItem_Click(sender, e);
+                        // Through the menu item, so F6 does nothing while ATSnapper has it disabled.
+                        createSnapshotToolStripMenuItem.PerformClick();
                         e.Handled = true;
                         break;
                     default:
