@@ -707,6 +707,8 @@ namespace AssetTracker
             this.textBoxSearch.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.textBoxSearch.ContextMenuStrip = this.menuStripSearch;
+            // Mono's TextBox shows its own menu instead of ContextMenuStrip unless ContextMenu is cleared.
+            this.textBoxSearch.ContextMenu = null;
             this.textBoxSearch.Location = new System.Drawing.Point(6, 25);
             this.textBoxSearch.Name = "textBoxSearch";
             this.textBoxSearch.Size = new System.Drawing.Size(230, 20);
