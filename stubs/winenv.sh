@@ -15,8 +15,7 @@
 # It creates HKLM\SOFTWARE and HKCU\Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced,
 # sets HKLM\Software\AssetTracker Install_Dir to INSTALL_DIR when not set yet (the installer's
 # job), puts stubs/system32 (holding wscript.exe, as Windows' System32 does) first on PATH,
-# sets MONO_IOMAP=all, turns off Mono's X input method (MONO_WINFORMS_XIM_STYLE=disabled: with it,
-# forms made and disposed on several threads, as in the tests, crash in XFilterEvent) and runs COMMAND.
+# sets MONO_IOMAP=all and runs COMMAND.
 set -e
 if [ $# -lt 2 ]; then
 	echo "usage: $0 INSTALL_DIR COMMAND [ARGS...]" >&2
@@ -32,7 +31,6 @@ export ProgramFiles="$win/ProgramFiles"
 export SystemRoot="$win/Windows"
 export tmp="$win/Temp"
 export MONO_IOMAP=all
-export MONO_WINFORMS_XIM_STYLE=disabled
 export MONO_REGISTRY_PATH="$win/registry"
 export MONO_EVENTLOG_TYPE="local:$win/eventlog"
 export PATH="$stubs/system32:$PATH"

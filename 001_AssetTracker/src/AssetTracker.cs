@@ -401,15 +401,13 @@ namespace AssetTracker
 
         }
         /// <summary>
-        /// The form is closed, then its thread is given time to end by itself (aborting it while
-        /// Mono tears the form down corrupts native memory), and aborted only if it does not. The
-        /// field is then cleared, so calling this twice throws a NullReferenceException.
+        /// The form is closed before the thread is aborted. The field is then cleared, so calling
+        /// this twice throws a NullReferenceException.
         /// </summary>
         public static void CloseSplashScreen()
         {
             SplashScreen.CloseForm();
-            if (!ms_oThread.Join(5000))
-                ms_oThread.Abort();
+            ms_oThread.Abort();
             ms_oThread = null;
         }
         public static void PerformStepSplashscreen(string text)
