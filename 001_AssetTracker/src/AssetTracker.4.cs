@@ -86,7 +86,7 @@ namespace AssetTracker
                 DirectoryInfo dirInfo2 = new DirectoryInfo(folderBrowserSnapshotDir.SelectedPath + "\\" + dir.Name);
                 count++;
                 statusBarText.Text = "Loading snapshots (" + count + "/" + dirInfo.GetDirectories().Length + ")";
-                foreach (FileInfo snapshot in dirInfo2.GetFiles("*.at"))
+                foreach (FileInfo snapshot in dirInfo2.GetFiles("*.AT"))
                 {
                     assetid = snapshot.Name.Substring(0, snapshot.Name.Length - 3);
                     if (colComputers.Contains(assetid))
@@ -494,7 +494,8 @@ namespace AssetTracker
                         e.Handled = true;
                         break;
                     case Keys.F6:
-                        createSnapshotToolStripMenuItem_Click(sender, e);
+                        // Through the menu item, so F6 does nothing while ATSnapper has it disabled.
+                        createSnapshotToolStripMenuItem.PerformClick();
                         e.Handled = true;
                         break;
                     default:
@@ -881,7 +882,8 @@ namespace AssetTracker
                     ListViewItem[] lvi1 = listViewOverview.Items.Find(nodeName, false);
                     foreach (TreeNode tnn in tn)
                     {
-                        treeViewComputers.Nodes.Remove(tnn);
+                        // The nodes sit under the groups; Mono's Nodes.Remove only takes top-level ones.
+                        tnn.Remove();
                         debugtextbox.Text += "\nRemoved from treeview: " + tnn.Text;
                     }
                     foreach (TreeNode tnn1 in tn1)
@@ -999,7 +1001,7 @@ namespace AssetTracker
         private void ButtonSearch_Click(object sender, EventArgs e)
         {
             tabControlLeft.SelectedIndex = 2;
-            tabControlRight.SelectedIndex = 4;
+            tabControlRight.SelectedIndex = 5;
             updateSplitterIcon();
             textBoxSearch.Focus();
         }

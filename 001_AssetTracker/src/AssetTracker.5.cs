@@ -345,7 +345,7 @@ namespace AssetTracker
 				{
 					//node exists already
 					debugtextbox.Text = debugtextbox.Text + "\nNode or Label exists: " + e.Node.Name;
-					e.Node.Name = e.Label;
+					e.CancelEdit = true;
 					MessageBox.Show("Computername or Label already exists!", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				else
@@ -455,6 +455,10 @@ namespace AssetTracker
 						}
 					}
 					file.Close();
+					// The node and the computers' entries take the new name, so later moves find the group.
+					foreach (object computer in new ArrayList(colGroups.Keys))
+						if ((string)colGroups[computer] == e.Node.Name) colGroups[computer] = e.Label;
+					e.Node.Name = e.Label;
 				}
 			}
 		}
