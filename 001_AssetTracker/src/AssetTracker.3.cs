@@ -565,11 +565,11 @@ namespace AssetTracker
 				}
 			}
 			
-			// Clears the moved entries out of the unassigned list. Each pass removes the current
-			// selection.
-			for (int i=0; i < listBoxAllLicenses.Items.Count; i++)
+			// Clears the moved entries out of the unassigned list: each selected entry, taken
+			// before any is removed.
+			foreach (object selecteditem in new ArrayList(listBoxAllLicenses.SelectedItems))
 			{
-				listBoxAllLicenses.Items.Remove(listBoxAllLicenses.SelectedItem);
+				listBoxAllLicenses.Items.Remove(selecteditem);
 			}
 			saveLicenseFile();
 		}
@@ -585,9 +585,9 @@ namespace AssetTracker
 				}
 			}
 			
-			for (int i=0; i < listBoxAllLicenses.Items.Count; i++)
+			foreach (object selecteditem in new ArrayList(listBoxAllLicenses.SelectedItems))
 			{
-				listBoxAllLicenses.Items.Remove(listBoxAllLicenses.SelectedItem);
+				listBoxAllLicenses.Items.Remove(selecteditem);
 			}
 			saveLicenseFile();
 		}

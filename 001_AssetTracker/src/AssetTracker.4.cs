@@ -677,6 +677,8 @@ namespace AssetTracker
                     string[] splited = currentFile.Name.Split(new char[] { '.' });
                     string assetID = splited[0];
                     string currentLine = "";
+                    // The file's hits are gathered here and reach the list on the form's thread.
+                    ArrayList hits = new ArrayList();
                     while ((currentLine = fileReader.ReadLine()) != null)
                     {
                         Match match = valueRE.Match(currentLine);
@@ -690,7 +692,8 @@ namespace AssetTracker
                             if (currentKey.Contains(comboBoxSearchType.Text) ||
                                 comboBoxSearchType.Text == "Anything")
                             {
-                                ListViewItem lvi = listViewSearchResults.Items.Add(assetID);
+                                ListViewItem lvi = new ListViewItem(assetID);
+                                hits.Add(lvi);
                                 lvi.SubItems.Add(currentKey);
                                 lvi.SubItems.Add(currentValue);
                                 count++;
@@ -700,12 +703,12 @@ namespace AssetTracker
                         // on every line.
                         if (lastPoint != count)
                         {
-                            pb.description.Text = count + " items found";
-                            pb.description.Update();
+                            BeginInvoke((MethodInvoker)delegate { pb.description.Text = count + " items found"; pb.description.Update(); });
                             lastPoint = count;
                         }
                     }
                     fileReader.Close();
+                    Invoke((MethodInvoker)delegate { listViewSearchResults.Items.AddRange((ListViewItem[])hits.ToArray(typeof(ListViewItem))); });
                 }
                 catch (Exception ee)
                 {

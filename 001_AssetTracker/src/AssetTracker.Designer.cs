@@ -540,12 +540,12 @@ namespace AssetTracker
             // splitContainer1.Panel1
             // 
             this.splitContainer1.Panel1.Controls.Add(this.tabControlLeft);
+            this.splitContainer1.Panel1.Controls.Add(this.toolStripTabLeft);
             this.splitContainer1.Panel1.Controls.Add(this.label3);
             this.splitContainer1.Panel1.Controls.Add(this.textBoxLastUpdate);
             this.splitContainer1.Panel1.Controls.Add(this.labelNotes);
             this.splitContainer1.Panel1.Controls.Add(this.richTextNotes);
             this.splitContainer1.Panel1.Controls.Add(this.buttonNoteSave);
-            this.splitContainer1.Panel1.Controls.Add(this.toolStripTabLeft);
             // 
             // splitContainer1.Panel2
             // 

@@ -18,6 +18,9 @@ namespace AssetTracker
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            // An empty name starts nothing, as Mass_Update does with an empty list.
+            if (textBoxComputer.Text.Trim() == "")
+                return;
             at.getComputerInfo(textBoxComputer.Text);
             this.Close();
         }

@@ -261,6 +261,27 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "[ignore]7-Zip|0" }, File.ReadAllLines(licenses));
         }
 
+        // A8: with two entries selected, "to licensed" and "to free" take exactly those two out
+        // of the list of all software.
+        [Theory]
+        [InlineData("button1_Click", "licenseViewList")]
+        [InlineData("button2_Click_1", "listViewLicenseGood")]
+        public void SelectedEntriesLeaveTheListTogether(string handler, string target)
+        {
+            Asset("pc1", "<SOFTWARE>Adobe Reader<", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<");
+            Start();
+            form.tabControlRight.SelectedTab = form.tabControlRight.TabPages["Licenses"];
+            Get<Thread>("license_Thread").Join();
+            ListBox all = Get<ListBox>("listBoxAllLicenses");
+            all.SetSelected(0, true);
+            all.SetSelected(1, true);
+
+            Call(handler, null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "7-Zip" }, all.Items.Cast<string>());
+            Assert.Equal(new[] { "Adobe Reader", "Mozilla Firefox" }, Texts(Get<ListView>(target)));
+        }
+
         // The config file: a key replaced or added in its section, a missing section added, a
         // section cleared; values keep their '=' when read back.
         [Theory]

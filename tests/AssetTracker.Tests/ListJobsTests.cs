@@ -125,6 +125,28 @@ namespace AssetTracker.Tests
             Assert.Equal(3, results.Items.Count);
         }
 
+        // A10: an empty search text matches every line of several large files; the list holds
+        // every hit and is still drawn.
+        [Fact]
+        public void SearchMatchingEveryLineFillsTheList()
+        {
+            for (int n = 1; n <= 4; n++)
+                Asset("pc" + n, Enumerable.Range(1, 1000).Select(i => "<SOFTWARE>Package " + i + "<").ToArray());
+            Start();
+            ListView results = Get<ListView>("listViewSearchResults");
+
+            Call("ButtonSearch_Click", null, EventArgs.Empty);
+            Get<TextBox>("textBoxSearch").Text = "";
+            Call("textBoxSearch_KeyPress", null, new KeyPressEventArgs('\r'));
+            Until(() => form.statusBarText.Text == "Search done" && !form.pb.Visible);
+
+            Assert.Equal(4 * 1001, results.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).Distinct().Count());
+            results.Items[4003].EnsureVisible();
+            results.Refresh();
+            Application.DoEvents();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ErrorReport);
+        }
+
         // A11: a group added, a computer dragged onto it, one moved by menu into a renamed group.
         [Fact]
         public void GroupsAreAddedAndFilledByDragAndDropAndMenu()

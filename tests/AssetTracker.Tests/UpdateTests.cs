@@ -99,6 +99,20 @@ namespace AssetTracker.Tests
             }
         }
 
+        // A19 with an empty name: OK starts no update.
+        [Fact]
+        public void SingleUpdateWithNoNameStartsNothing()
+        {
+            Asset(Host);
+            Start();
+            string status = form.statusBarText.Text;
+
+            OnTicks(() => Answer(Application.OpenForms.OfType<SingleUpdate>().FirstOrDefault(), DialogResult.None, d => Invoke(d, "buttonOK_Click")));
+            Call("TSMIsingleUpdate_Click", null, EventArgs.Empty);
+
+            Assert.Equal(status, form.statusBarText.Text);
+        }
+
         // A20: the Mass update dialog offers the tracked computers and collects them all.
         [Fact]
         public void MassUpdateCollectsEveryTrackedComputer()
