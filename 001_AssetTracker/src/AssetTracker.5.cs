@@ -909,9 +909,10 @@ namespace AssetTracker
 							}
 							e.Graphics.DrawString(myItem.SubItems[u].Text, myFont, Brushes.Black, s + tmpo, myFont.Height * ss);
 						}
-						// Once a row reaches the bottom margin, the next page starts that many
-						// rows later.
-						if (myFont.Height * ss >= e.MarginBounds.Bottom)
+						// Once the row after this one would cross the bottom margin, or the page's
+						// bottom in points (Mono's printer graphics draws in points, not hundredths
+						// of an inch), the next page starts that many rows later.
+						if (myFont.Height * (ss + 2) >= Math.Min(e.MarginBounds.Bottom, e.PageSettings.Bounds.Bottom * 72 / 100))
 						{
 							printOn = false;
 							printStoppedAtRow += ss;
@@ -939,6 +940,9 @@ namespace AssetTracker
 		private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			PrintPreviewDialog printPreviewDlg = new PrintPreviewDialog();
+			// Mono's preview prints through a status-dialog controller it finds on the document
+			// (the one Print... sets, or an earlier preview's), so a plain one is set for it to replace.
+			printDoc.PrintController = new System.Drawing.Printing.StandardPrintController();
 			printPreviewDlg.Document = printDoc;
 			printPreviewDlg.ShowDialog();
 		}

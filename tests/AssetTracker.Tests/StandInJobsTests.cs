@@ -1,6 +1,7 @@
 // Tests of the jobs that reach Windows, other computers and the maker's servers (A17, A23-A27),
 // run on the stand-ins of stubs/ (the PDF printer, the remote tools, the update server, user32).
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -16,28 +17,55 @@ namespace AssetTracker.Tests
     [Collection("Services")]
     public class StandInJobsTests : FormTest
     {
-        // A17: page setup to landscape, a preview, then Print... with OK writes the summary as a PDF.
+        // A17: page setup to landscape, Print... with OK, a preview (a page, no job), Print... again:
+        // two PDFs, each holding every row of a list longer than a page.
         [Fact]
         public void PageSetupPreviewAndPrintWriteAPdf()
         {
-            Asset("pc1", "<OS>Windows XP Professional<");
+            string[] rows = Enumerable.Range(1, 150).Select(n => "Package " + n).ToArray();
+            Asset("pc1", rows.Select(r => "<SOFTWARE>" + r + "<").ToArray());
             Start();
+            form.treeViewComputers.SelectedNode = form.treeViewComputers.Nodes["All"].Nodes["pc1"].Nodes["SOFTWARE"];
+            Application.DoEvents();
             string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             string[] before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs) : new string[0];
+            Action print = () => Answer(f => f.Text == "Print", f => f.AcceptButton.PerformClick(), () => Call("printerSettingsToolStripMenuItem_Click", null, EventArgs.Empty));
+            int pages = -1;
 
             Answer(f => f.Text == "Page Setup", f =>
             {
                 Controls(f).OfType<RadioButton>().Single(r => r.Text.Replace("&", "") == "Landscape").Checked = true;
                 f.AcceptButton.PerformClick();
             }, () => Call("pageSetupToolStripMenuItem_Click", null, EventArgs.Empty));
-            Answer(f => f is PrintPreviewDialog, f => f.Close(), () => Call("printPreviewToolStripMenuItem_Click", null, EventArgs.Empty));
-            Answer(f => f.Text == "Print", f => f.AcceptButton.PerformClick(), () => Call("printerSettingsToolStripMenuItem_Click", null, EventArgs.Empty));
+            print();
+            // Mono's preview control keeps the pages it drew in page_infos.
+            Answer(f => f is PrintPreviewDialog, f =>
+            {
+                PrintPreviewControl preview = ((PrintPreviewDialog)f).PrintPreviewControl;
+                pages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview)).Length;
+                f.Close();
+            }, () => Call("printPreviewToolStripMenuItem_Click", null, EventArgs.Empty));
+            print();
 
-            string pdf = null;
-            Wait(() => (pdf = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Except(before).FirstOrDefault() : null) != null);
-            Wait(() => File.ReadAllText(pdf).Contains("%%EOF"));
-            Assert.Contains("/MediaBox [0 0 841 594]", File.ReadAllText(pdf));
-            File.Delete(pdf);
+            Assert.True(pages > 1);
+            Wait(() => Run("lpstat", "-o") == "");
+            string[] written = Directory.GetFiles(pdfs).Except(before).ToArray();
+            Assert.Equal(2, written.Length);
+            foreach (string pdf in written)
+            {
+                Assert.Contains("/MediaBox [0 0 841 594]", File.ReadAllText(pdf));
+                string[] text = Run("pdftotext", "-layout \"" + pdf + "\" -").Split('\n').Select(l => l.Trim()).ToArray();
+                Assert.Empty(rows.Except(text));
+                File.Delete(pdf);
+            }
+        }
+
+        static string Run(string program, string arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo(program, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
         }
 
         // A23: Manage, Remote desktop and Explorer (C$) start their programs for the selected computer.
