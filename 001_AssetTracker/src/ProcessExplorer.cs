@@ -32,30 +32,39 @@ namespace AssetTracker
         /// </summary>
         private void showTasksOnRemoteMachine()
         {
-            // Any exception, including one partway through the loop, ends loading; rows already
-            // added stay in the list.
+            // An exception while the processes are listed ends loading; a process that ends while
+            // it is read is left out. The rows reach the list on the form's thread.
             try
             {
                 System.Diagnostics.Process[] allProcesses = System.Diagnostics.Process.GetProcesses(thisComputer);
                 long convertedMemory;
                 string stringMemory;
                 ListViewItem lvi;
+                System.Collections.ArrayList rows = new System.Collections.ArrayList();
 
                 // Integer division truncates, so 1,536,000 bytes shows as 1500k and anything under
                 // 1,024 bytes shows as 0k.
                 foreach (System.Diagnostics.Process p in allProcesses)
                 {
-                    // convert amount of memory to display from bytes to kilobytes.
-                    convertedMemory = p.WorkingSet64 / 1024;
-                    // add a "k" to convertedMemory so the number can be read as kilobytes.
-                    stringMemory = (convertedMemory.ToString() + "k");
-                    // create a ListViewItem and add each value to it.
-                    lvi = listviewProcessExplorer.Items.Add(p.ProcessName);
-                    // SortColumn takes the clicked column index, so subitems must stay in the
-                    // Process, ID, Memory order.
-                    lvi.SubItems.Add(p.Id.ToString());
-                    lvi.SubItems.Add(stringMemory);
+                    try
+                    {
+                        // convert amount of memory to display from bytes to kilobytes.
+                        convertedMemory = p.WorkingSet64 / 1024;
+                        // add a "k" to convertedMemory so the number can be read as kilobytes.
+                        stringMemory = (convertedMemory.ToString() + "k");
+                        // create a ListViewItem and add each value to it.
+                        lvi = new ListViewItem(p.ProcessName);
+                        // SortColumn takes the clicked column index, so subitems must stay in the
+                        // Process, ID, Memory order.
+                        lvi.SubItems.Add(p.Id.ToString());
+                        lvi.SubItems.Add(stringMemory);
+                        rows.Add(lvi);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
+                Invoke((MethodInvoker)delegate { listviewProcessExplorer.Items.AddRange((ListViewItem[])rows.ToArray(typeof(ListViewItem))); });
             }
             catch (Exception e)
             {

@@ -88,6 +88,45 @@ namespace AssetTracker.Tests
             Assert.Equal(started, File.ReadAllLines(log)[before]);
         }
 
+        // A23: Task manager on this machine's own name lists a process the test started, while
+        // short-lived processes end as the list is read; a column click sorts the rows.
+        [Fact]
+        public void TaskManagerListsThisMachinesProcessesAndSorts()
+        {
+            Asset(Environment.MachineName, "<OS>Debian<");
+            Start();
+            form.treeViewComputers.SelectedNode = form.treeViewComputers.Nodes["All"].Nodes[Environment.MachineName];
+            Process churn = Process.Start("sh", "-c \"while :; do sleep 0.05 & sleep 0.01; done\"");
+            Process sleeper = Process.Start("sleep", "600");
+            try
+            {
+                Call("showTasksToolStripMenuItem_Click", null, EventArgs.Empty);
+                ProcessExplorer explorer = Application.OpenForms.OfType<ProcessExplorer>().Single();
+                ListView list = (ListView)Controls(explorer).Single(c => c.Name == "listviewProcessExplorer");
+                for (int i = 0; i < 200 && list.Items.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+
+                Assert.Contains("sleep " + sleeper.Id, list.Items.Cast<ListViewItem>().Select(r => r.Text + " " + r.SubItems[1].Text));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Text == "Error!");
+                list.Focus();
+                MethodInfo click = typeof(ProcessExplorer).GetMethod("listView_ColumnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                click.Invoke(explorer, new object[] { list, new ColumnClickEventArgs(1) });
+                string[] ids = list.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text).ToArray();
+                Assert.Equal(ids.OrderBy(id => id, StringComparer.OrdinalIgnoreCase), ids);
+                click.Invoke(explorer, new object[] { list, new ColumnClickEventArgs(1) });
+                Assert.Equal(ids.Reverse(), list.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text));
+                explorer.Close();
+            }
+            finally
+            {
+                churn.Kill();
+                sleeper.Kill();
+            }
+        }
+
         // A24: at start the stand-in server reports a newer version; the question is answered No.
         [Fact]
         public void StartSaysANewerVersionExists()
