@@ -61,6 +61,17 @@ namespace AssetTracker.Tests
             return form;
         }
 
+        // Waits, pumping the form's messages, until done holds.
+        protected static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.True(done());
+        }
+
         protected T Get<T>(string field)
         {
             return (T)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);

@@ -29,16 +29,6 @@ namespace AssetTracker.Tests
             timer.Start();
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
-        }
-
         static string[] Rows(ListView list) => list.Items.Cast<ListViewItem>()
             .Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text)).Trim()).ToArray();
 

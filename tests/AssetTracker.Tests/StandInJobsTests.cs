@@ -103,11 +103,7 @@ namespace AssetTracker.Tests
                 Call("showTasksToolStripMenuItem_Click", null, EventArgs.Empty);
                 ProcessExplorer explorer = Application.OpenForms.OfType<ProcessExplorer>().Single();
                 ListView list = (ListView)Controls(explorer).Single(c => c.Name == "listviewProcessExplorer");
-                for (int i = 0; i < 200 && list.Items.Count == 0; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
+                Until(() => list.Items.Count > 0);
 
                 Assert.Contains("sleep " + sleeper.Id, list.Items.Cast<ListViewItem>().Select(r => r.Text + " " + r.SubItems[1].Text));
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Text == "Error!");
