@@ -525,7 +525,7 @@ namespace AssetTracker
 								tempLicenseComboBox.Add(strLicenseEntry);
 								colSoftwareListCount.Add(strLicenseEntry,1);
 								colSoftwareListNames.Add(strLicenseEntry,filename);
-								listBoxAllLicenses.Items.Add(strLicenseEntry);		
+								Invoke((MethodInvoker)delegate { listBoxAllLicenses.Items.Add(strLicenseEntry); });
 							}
 							else
 							{
@@ -565,11 +565,12 @@ namespace AssetTracker
 				}
 			}
 			
-			// Clears the moved entries out of the unassigned list: each selected entry, taken
-			// before any is removed.
-			foreach (object selecteditem in new ArrayList(listBoxAllLicenses.SelectedItems))
+			// Clears the moved entries out of the unassigned list, from the highest index down, so
+			// that no other entry is left selected.
+			for (int i = listBoxAllLicenses.Items.Count-1; i >= 0; i--)
 			{
-				listBoxAllLicenses.Items.Remove(selecteditem);
+				if (listBoxAllLicenses.GetSelected(i))
+					listBoxAllLicenses.Items.RemoveAt(i);
 			}
 			saveLicenseFile();
 		}
@@ -585,9 +586,10 @@ namespace AssetTracker
 				}
 			}
 			
-			foreach (object selecteditem in new ArrayList(listBoxAllLicenses.SelectedItems))
+			for (int i = listBoxAllLicenses.Items.Count-1; i >= 0; i--)
 			{
-				listBoxAllLicenses.Items.Remove(selecteditem);
+				if (listBoxAllLicenses.GetSelected(i))
+					listBoxAllLicenses.Items.RemoveAt(i);
 			}
 			saveLicenseFile();
 		}

@@ -235,7 +235,7 @@ namespace AssetTracker.Tests
             Asset("pc2", "<SOFTWARE>Mozilla Firefox<");
             Start();
             form.tabControlRight.SelectedTab = form.tabControlRight.TabPages["Licenses"];
-            Get<Thread>("license_Thread").Join();
+            Until(() => !Get<Thread>("license_Thread").IsAlive);
             ListBox all = Get<ListBox>("listBoxAllLicenses");
             Assert.Equal(new[] { "Mozilla Firefox", "7-Zip" }, all.Items.Cast<string>());
             string licenses = Path.Combine(dir, "licenses.lst");
@@ -262,23 +262,24 @@ namespace AssetTracker.Tests
         }
 
         // A8: with two entries selected, "to licensed" and "to free" take exactly those two out
-        // of the list of all software.
+        // of the list of all software, and leave none of it selected.
         [Theory]
         [InlineData("button1_Click", "licenseViewList")]
         [InlineData("button2_Click_1", "listViewLicenseGood")]
         public void SelectedEntriesLeaveTheListTogether(string handler, string target)
         {
-            Asset("pc1", "<SOFTWARE>Adobe Reader<", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<");
+            Asset("pc1", "<SOFTWARE>Adobe Reader<", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<", "<SOFTWARE>Notepad++<");
             Start();
             form.tabControlRight.SelectedTab = form.tabControlRight.TabPages["Licenses"];
-            Get<Thread>("license_Thread").Join();
+            Until(() => !Get<Thread>("license_Thread").IsAlive);
             ListBox all = Get<ListBox>("listBoxAllLicenses");
             all.SetSelected(0, true);
             all.SetSelected(1, true);
 
             Call(handler, null, EventArgs.Empty);
 
-            Assert.Equal(new[] { "7-Zip" }, all.Items.Cast<string>());
+            Assert.Equal(new[] { "7-Zip", "Notepad++" }, all.Items.Cast<string>());
+            Assert.Empty(all.SelectedIndices);
             Assert.Equal(new[] { "Adobe Reader", "Mozilla Firefox" }, Texts(Get<ListView>(target)));
         }
 
@@ -318,11 +319,11 @@ namespace AssetTracker.Tests
             File.WriteAllLines(Path.Combine(dir, "licenses.lst"), new[] { "[ignore]Mozilla Firefox|0" });
             Start();
             form.tabControlRight.SelectedTab = form.tabControlRight.TabPages["Licenses"];
-            Get<Thread>("license_Thread").Join();
+            Until(() => !Get<Thread>("license_Thread").IsAlive);
             if (updates)
             {
                 Get<CheckBox>("checkBox_WindowsUpdates").Checked = true;
-                Get<Thread>("license_Thread").Join();
+                Until(() => !Get<Thread>("license_Thread").IsAlive);
             }
             var expected = new[] { "Microsoft Office XP Professional (" + decodedKey + ")", "Microsoft Office XP Professional (BBBBB-BBBBB-BBBBB-BBBBB-BBBBD)" }
                 .Concat(updates ? new[] { "Security Update for Windows XP (KB958644)" } : new string[0]);
