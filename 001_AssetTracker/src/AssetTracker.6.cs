@@ -332,11 +332,8 @@ namespace AssetTracker
    
         private void toolStripButtonPrint_Click(object sender, EventArgs e)
         {
-            PrintPreviewDialog printDiag = new PrintPreviewDialog();
-            // A plain controller for Mono's preview to replace, as in printPreviewToolStripMenuItem_Click.
-            printDoc.PrintController = new System.Drawing.Printing.StandardPrintController();
-            printDiag.Document = printDoc;
-            printDiag.ShowDialog();
+            // The toolbar's Print button is the menu's Print preview.
+            printPreviewToolStripMenuItem_Click(sender, e);
         }
 
         private void toolStripButtonDetailed_Click(object sender, EventArgs e)
