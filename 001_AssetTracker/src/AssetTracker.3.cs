@@ -854,6 +854,11 @@ namespace AssetTracker
 			if (loadedLicenses)
 			{
 				statusBarProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+				// Emptied as before the checkbox's reload, so every entry is counted again.
+				colSoftwareListNames.Clear();
+				colSoftwareListCount.Clear();
+				licenseViewList.Items.Clear();
+				listViewLicenseGood.Items.Clear();
 				FillLicenseComboBox();
 			}
 

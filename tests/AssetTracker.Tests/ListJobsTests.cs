@@ -307,13 +307,18 @@ namespace AssetTracker.Tests
             Assert.Equal("firefox", Clipboard.GetText());
         }
 
-        // A22: F5 reads the asset folder again behind its progress window.
+        // A22: F5 reads the asset folder again behind its progress window, licences included.
         [Fact]
         public void RefreshReadsTheAssetFolderAgain()
         {
-            Asset("pc1");
+            Asset("pc1", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<");
             Start();
-            Asset("pc2");
+            form.tabControlRight.SelectedTab = form.tabControlRight.TabPages["Licenses"];
+            Until(() => !Get<Thread>("license_Thread").IsAlive);
+            ListBox all = Get<ListBox>("listBoxAllLicenses");
+            all.SelectedItem = "Mozilla Firefox";
+            Call("button1_Click", null, EventArgs.Empty);
+            Asset("pc2", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<");
 
             Key("shortcuts_KeyDown", Keys.F5);
             Until(() => form.statusBarText.Text == "Refreshed!");
@@ -321,6 +326,8 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "pc1", "pc2" }, Texts(form.treeViewComputers.Nodes["All"].Nodes));
             Assert.Equal(new[] { "pc1", "pc2" }, Rows(Get<ListView>("listViewOverview")));
             Assert.Equal("Refreshing...", form.pb.Text);
+            Assert.Equal(new[] { "7-Zip" }, all.Items.Cast<string>());
+            Assert.Equal("2", form.licenseViewList.Items["Mozilla Firefox"].SubItems[1].Text);
         }
 
         // A28: pane chooser, enlarged data view; layout saved on close and used at the next start.
