@@ -420,7 +420,8 @@ namespace AssetTracker
 		/// </summary>
 		public void FillLicenseComboBox()
 		{
-		listBoxAllLicenses.Items.Clear();
+		// Cleared on the form's thread, after any entry that an aborted load has already handed it.
+		Invoke((MethodInvoker)delegate { listBoxAllLicenses.Items.Clear(); });
 		// Get the Datafiles
 	 	DirectoryInfo directoryOfFiles = new DirectoryInfo(pathToDatFiles); // get Directory
 
@@ -439,8 +440,8 @@ namespace AssetTracker
 		{
 			currcomputer = currcomputer+1;
 			// The progress text shows the current computer against the total, for example
-			// "(3/40)".
-			statusBarText.Text = "Loading licenses ("+currcomputer+"/"+colComputers.Count+")";
+			// "(3/40)". Set on the form's thread, which paints the status bar meanwhile.
+			Invoke((MethodInvoker)delegate { statusBarText.Text = "Loading licenses ("+currcomputer+"/"+colComputers.Count+")"; });
 			try
 			{
 				// A file that is missing or unreadable throws into the catch below. That computer
@@ -758,6 +759,13 @@ namespace AssetTracker
 		public void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;	
+			// A load that is still alive is aborted before the tables are cleared and a new one
+			// starts, so two loads never fill the same lists at once.
+			if (license_Thread.IsAlive)
+			{
+				license_Thread.Abort();
+				license_Thread = null;
+			}
 			colSoftwareListNames.Clear();
 			colSoftwareListCount.Clear();
 			licenseViewList.Clear();
@@ -769,13 +777,6 @@ namespace AssetTracker
 			// The free list is refilled too, so its entries are counted again like on the first load.
 			listViewLicenseGood.Items.Clear();
 			
-			// A load that is still running is aborted before a new one starts, so two loads never
-			// fill the same lists at once.
-			if (license_Thread.ThreadState == System.Threading.ThreadState.Running)
-			{
-				license_Thread.Abort();
-				license_Thread = null;
-			}
 			statusBarProgressBar1.Style = ProgressBarStyle.Blocks;
 			license_Thread = new Thread(new ThreadStart(FillLicenseComboBox));
 			// STA because the thread works directly with Windows Forms controls.

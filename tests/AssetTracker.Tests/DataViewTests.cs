@@ -283,6 +283,27 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "Adobe Reader", "Mozilla Firefox" }, Texts(Get<ListView>(target)));
         }
 
+        // A8: a reload started while a load is still alive (waiting for the form's thread, which
+        // pumps nothing here) ends that load; each entry is then listed once, counted once.
+        [Fact]
+        public void ReloadWhileLoadingAbortsTheFirstLoad()
+        {
+            foreach (string pc in new[] { "pc1", "pc2" })
+                Asset(pc, "<SOFTWARE>Adobe Reader<", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<");
+            File.WriteAllLines(Path.Combine(dir, "licenses.lst"), new[] { "Mozilla Firefox|1" });
+            Start();
+            form.tabControlRight.SelectedTab = form.tabControlRight.TabPages["Licenses"];
+            Thread first = Get<Thread>("license_Thread");
+            System.Threading.Thread.Sleep(200);
+            Assert.True(first.IsAlive);
+
+            Call("checkBox1_CheckedChanged", null, EventArgs.Empty);
+            Until(() => !first.IsAlive && !Get<Thread>("license_Thread").IsAlive);
+
+            Assert.Equal(new[] { "Adobe Reader", "7-Zip" }, Get<ListBox>("listBoxAllLicenses").Items.Cast<string>());
+            Assert.Equal("2", form.licenseViewList.Items["Mozilla Firefox"].SubItems[1].Text);
+        }
+
         // The config file: a key replaced or added in its section, a missing section added, a
         // section cleared; values keep their '=' when read back.
         [Theory]
