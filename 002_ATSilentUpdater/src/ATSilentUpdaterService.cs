@@ -105,6 +105,11 @@ namespace ATSilentUpdater
       timer1.Enabled = true;
 
 	    GetCommonVars ();	
+      // Without a config (GetCommonVars has logged why) there is no touch file and no asset folder.
+      if (touchFile == "")
+      {
+        return;
+      }
       if (!File.Exists(touchFile))
       {
         // Create a file to write to

@@ -80,6 +80,10 @@ namespace ATSnapper {
       timer1.Interval = 600000;
       timer1.Enabled = true;
       GetCommonVars();
+      // Without a config (GetCommonVars has logged why) there is no touch file and no snap hour.
+      if (touchFile == "") {
+        return;
+      }
       //touchfile to check if the service is still running
       if (!File.Exists(touchFile)) {
         File.Create(touchFile).Close();

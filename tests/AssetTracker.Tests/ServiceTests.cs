@@ -166,8 +166,7 @@ namespace AssetTracker.Tests
             Assert.Equal(before, Log("ATSnapper").Count);
         }
 
-        // The config error is caught and logged; OnStart then fails on the empty touch-file
-        // path, so the start fails as the Service Control Manager would report it.
+        // The config error is caught and logged; the service still starts, with nothing to do.
         [Theory]
         [InlineData(typeof(ATSilentUpdaterService), "ATSilentUpdater")]
         [InlineData(typeof(Service1), "ATSnapper")]
@@ -176,9 +175,8 @@ namespace AssetTracker.Tests
             SetInstallDir(Path.Combine(dir, "missing"));
             int before = Log(source).Count;
 
-            Exception e = Assert.Throws<TargetInvocationException>(() => ScmHost.Program.Start(service.Assembly.Location, new string[0]));
+            started.Add(ScmHost.Program.Start(service.Assembly.Location, new string[0]));
 
-            Assert.IsType<ArgumentException>(e.InnerException);
             string entry = Log(source).Skip(before).Single();
             Assert.Contains("EntryType: 1", entry);
             Assert.Contains("config.cfg", entry);
