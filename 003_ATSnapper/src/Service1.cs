@@ -187,12 +187,13 @@ namespace ATSnapper {
         }
         string lastFileName = aDir + "\\" + lastDate.ToString("yyyy.MM.dd") + "\\" + fileList.Name;
         try {
-          // Copies when the file is new or differs from its newest snapshot; copy errors are
-          // swallowed, so that file is simply left out.
+          // Copies when the file is new or differs from its newest snapshot; a copy error is
+          // logged, and that file is left out.
           if (!compareFiles(assetdir + "\\" + fileList.Name, lastFileName) || neueDatei) {
             File.Copy(assetdir + "\\" + fileList.Name, thisSnapDir + "\\" + fileList.Name);
           }
-        } catch {
+        } catch (Exception err) {
+          eventLog1.WriteEntry("Error: " + err.Message);
         }
       }
       // An empty folder means nothing changed, so no empty dated folder is kept.
