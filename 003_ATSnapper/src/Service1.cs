@@ -258,13 +258,15 @@ namespace ATSnapper {
     /// Only the Common and Snapper sections are read.
     /// </summary>
     private void GetCommonVars() {
+      FileStream fs = null;
       try {
         string tmpDir = Environment.GetEnvironmentVariable("SystemRoot");
 
         RegistryKey rk = Registry.LocalMachine.OpenSubKey("Software\\AssetTracker");
         string iniPlace = (string)rk.GetValue("Install_Dir");
+        rk.Close();
         iniPlace += "\\config.cfg";
-        FileStream fs = new FileStream(iniPlace, FileMode.Open, FileAccess.Read);
+        fs = new FileStream(iniPlace, FileMode.Open, FileAccess.Read);
         StreamReader readFile = new StreamReader(fs);
         string line = "";
         string iniKategorie = "";
@@ -326,7 +328,9 @@ namespace ATSnapper {
         // Any failure, such as a missing registry key or config file, is only logged; the service
         // keeps running with empty paths and no hours, so it never snaps.
         eventLog1.WriteEntry(err.Message, EventLogEntryType.Error);
-
+        if (fs != null) {
+          fs.Close();
+        }
       }
     }
   }
