@@ -232,7 +232,8 @@ namespace ATSilentUpdater
           if (param == "Common" && Regex.IsMatch(line, ".*=+.*"))
 					{
 						
-						values = line.Split('=');
+						// Split at the first '=' only: a value, such as an encrypted password, may hold '='.
+						values = line.Split(new char[] { '=' }, 2);
 						
 						if (values[0]=="ASSETDIRECTORY") 
 						{

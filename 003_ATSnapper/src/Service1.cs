@@ -286,9 +286,8 @@ namespace ATSnapper {
 
           if (iniKategorie == "Common" && Regex.IsMatch(line, @".*=+.*")) {
 
-            // Splits on every '=', so only the text between the first and second '=' is used as
-            // the value.
-            string[] cat = (line).Split('=');
+            // Splits at the first '=' only, so the value is all the text after it.
+            string[] cat = (line).Split(new char[] { '=' }, 2);
             if (cat[0] == "ASSETDIRECTORY") {
               string sDir = Environment.GetEnvironmentVariable("ProgramFiles");
               cat[1] = Regex.Replace(cat[1], "%PROGRAMFILES%", sDir);
@@ -301,7 +300,7 @@ namespace ATSnapper {
             }
           }
           if (iniKategorie == "Snapper" && Regex.IsMatch(line, @".*=+.*")) {
-            string[] cat = (line).Split('=');
+            string[] cat = (line).Split(new char[] { '=' }, 2);
             if (cat[0] == "HOUR") {
               // Hours are compared as exact strings against "HH", so entries must be two digits
               // with no spaces, for example 08,14.

@@ -82,7 +82,8 @@ namespace AssetTracker.Tests
         }
 
         // USEDIFFUSER=False starts the script itself, True starts wscript.exe with the script;
-        // Mono ignores the UserName, Password and Domain given for that path.
+        // Mono ignores the UserName, Password and Domain given for that path. The password is
+        // read as the options stored it, with the '=' padding of its encryption.
         [Theory]
         [InlineData("False")]
         [InlineData("True")]
@@ -90,9 +91,10 @@ namespace AssetTracker.Tests
         {
             string file = Asset("localhost", "<SYSTEM>old<", -10);
 
-            StartUpdater("5", useDiffUser);
+            ATSilentUpdaterService updater = (ATSilentUpdaterService)StartUpdater("5", useDiffUser);
 
             WaitFor(() => Read(file).Contains("<OS>"));
+            Assert.Equal("s3cret", updater.DIFFUSERPASSPlain);
         }
 
         [Fact]
@@ -182,10 +184,11 @@ namespace AssetTracker.Tests
             Assert.Contains("config.cfg", entry);
         }
 
-        void StartUpdater(string updateDays, string useDiffUser)
+        ServiceBase StartUpdater(string updateDays, string useDiffUser)
         {
-            Start<ATSilentUpdaterService>("[Common]\nASSETDIRECTORY=" + assets + "\nUPDATEDAYS=" + updateDays +
-                "\nUSEDIFFUSER=" + useDiffUser + "\nPATHVBSCRIPT=" + Collector + "\n");
+            return Start<ATSilentUpdaterService>("[Common]\nASSETDIRECTORY=" + assets + "\nUPDATEDAYS=" + updateDays +
+                "\nUSEDIFFUSER=" + useDiffUser + "\nDIFFUSERPASS=" + global::AssetTracker.InternalConverters.encryptPass("s3cret") +
+                "\nPATHVBSCRIPT=" + Collector + "\n");
         }
 
         ServiceBase StartSnapper(string hour)
