@@ -280,9 +280,10 @@ namespace ATSilentUpdater
 							{
 								DIFFUSERPASSPlain = decryptPass(values[1]);
 							} 
-							catch
+							catch (Exception e2)
 							{
 								DIFFUSERPASSPlain = "";
+								eventLog1.WriteEntry("DIFFUSERPASS could not be decrypted: " + e2.Message, EventLogEntryType.Error);
 							}
 							
 							foreach(char c in DIFFUSERPASSPlain)
