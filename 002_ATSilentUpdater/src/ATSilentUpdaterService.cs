@@ -416,9 +416,9 @@ namespace ATSilentUpdater
         {
           Process.Start(myProcess);
         }
-        catch
+        catch (Exception e)
         {
-
+          eventLog1.WriteEntry("Could not update " + computer + ": " + e.Message, EventLogEntryType.Error);
         }
 
       }
