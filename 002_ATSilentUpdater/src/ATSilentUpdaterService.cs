@@ -198,15 +198,17 @@ namespace ATSilentUpdater
     //get all variables for update
     private void GetCommonVars ()
     {
+      FileStream filestr = null;
       try
       {
 				string temp = Environment.GetEnvironmentVariable ("SystemRoot");
 
 				RegistryKey ATSoftwareKey = Registry.LocalMachine.OpenSubKey("Software\\AssetTracker");
 				string pathConfigCfg = (string)ATSoftwareKey.GetValue("Install_Dir");
+				ATSoftwareKey.Close();
 				pathConfigCfg = pathConfigCfg + "\\config.cfg";
 
-				FileStream filestr = new FileStream (pathConfigCfg, FileMode.Open, FileAccess.Read);
+				filestr = new FileStream (pathConfigCfg, FileMode.Open, FileAccess.Read);
 				StreamReader strstr = new StreamReader (filestr);
 
 				//variables
@@ -315,6 +317,10 @@ namespace ATSilentUpdater
 			catch(Exception e3)
 			{
 				eventLog1.WriteEntry(e3.Message, EventLogEntryType.Error);
+				if (filestr != null)
+				{
+					filestr.Close();
+				}
 			}
 		}
 
