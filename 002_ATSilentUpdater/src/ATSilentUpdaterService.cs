@@ -153,10 +153,11 @@ namespace ATSilentUpdater
     private void UpdateOutdatedComputersFromTimer(object  sender, System.EventArgs e)
     {
 
-      //abort update thread still running
+      //abort update thread still running, and wait until it has left the list cleared below
       if (autoupdate_Thread != null)
       {
         autoupdate_Thread.Abort();
+        autoupdate_Thread.Join();
         autoupdate_Thread = null;
       }
 
