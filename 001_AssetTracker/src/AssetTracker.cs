@@ -585,11 +585,10 @@ namespace AssetTracker
             removeComputerWithErrors();
 
             // EXPANDEDGROUPS is a comma-separated list of top-level node keys. Empty entries, such
-            // as the one from a trailing comma, are skipped. A name with no matching node makes
-            // Nodes[key] return null.
+            // as the one from a trailing comma, and names of groups that are gone are skipped.
             foreach (string computer in EXPANDEDGROUPS.Split(','))
             {
-                if (computer != "")
+                if (computer != "" && treeViewComputers.Nodes.ContainsKey(computer))
                     treeViewComputers.Nodes[computer].Expand();
             }
 

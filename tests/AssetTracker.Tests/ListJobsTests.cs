@@ -358,6 +358,8 @@ namespace AssetTracker.Tests
             Assert.Contains("WINDOWSTATE=Normal", config);
             Assert.Contains("CONTAINER=321", config);
             Assert.Equal("CPU=Processor", config.SkipWhile(l => l != "[Overview]").ElementAt(1));
+            // a group stored as expanded that is gone by the next start is left out
+            File.WriteAllLines(Path.Combine(dir, "config.cfg"), config.Select(l => l == "EXPANDEDGROUPS=Office," ? "EXPANDEDGROUPS=Gone,Office," : l));
 
             using (form)
                 Start();
