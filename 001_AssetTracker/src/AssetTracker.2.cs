@@ -250,10 +250,9 @@ namespace AssetTracker
                     string value = m.Groups["value"].Value;
                     string[] temp = group.Split('.');
                     // Lines whose section is a target of htSoftwareMapping have their values
-                    // saved, decoded where possible, so SOFTWARE rows can show them. A second line
-                    // from the same section makes Add throw, and the whole table ends in the "in
-                    // use" message.
-                    if (htSoftwareMapping.ContainsValue(temp[0]) && value != "")
+                    // saved, decoded where possible, so SOFTWARE rows can show them. The first
+                    // non-empty line of a section is kept.
+                    if (htSoftwareMapping.ContainsValue(temp[0]) && value != "" && !htMS.ContainsKey(temp[0]))
                     {
                         try
                         {

@@ -461,8 +461,9 @@ namespace AssetTracker
 					string value = match.Groups["value"].Value;
 					string[] strSplits = type.Split('.');
 
-					// Decrypt MS-Keys (So that they are easier to assign software entries)
-					if (htSoftwareMapping.ContainsValue(strSplits[0]))
+					// Decrypt MS-Keys (So that they are easier to assign software entries); the
+					// first line of a section is kept.
+					if (htSoftwareMapping.ContainsValue(strSplits[0]) && !hashTable.ContainsKey(strSplits[0]))
 					{
 						try
 						{

@@ -74,9 +74,12 @@ namespace AssetTracker.Tests
         [Fact]
         public void CategoryNodeFillsTheDetailView()
         {
-            Asset("pc1", "<OS>Windows XP Professional<", "<OS.Productkey>" + ProductId(1) + "<", "<OS.Language>1031<",
-                "<OFFICE2002KEY>" + ProductId(1) + "<", "<SOFTWARE>Microsoft Office XP Professional<", "<SOFTWARE>Mozilla Firefox<");
+            Asset("pc1", "<OFFICE2002KEY>" + ProductId(1) + "<", "<OFFICE2002KEY.Channel>Retail<",
+                "<OS>Windows XP Professional<", "<OS.Productkey>" + ProductId(1) + "<", "<OS.Language>1031<",
+                "<SOFTWARE>Microsoft Office XP Professional<", "<SOFTWARE>Mozilla Firefox<");
             File.WriteAllText(Path.Combine(assets, "pc1.note"), "Desk 12");
+            // the table's error message, were it to come, is closed so the assertions fail
+            Answer("No access", f => f.DialogResult = DialogResult.OK);
             Start();
             Select("pc1", "OS");
             ListView table = Get<ListView>("detailedViewList");
@@ -335,7 +338,7 @@ namespace AssetTracker.Tests
         public void LicencesCountMappedKeysAndUpdatesOnlyWhenAsked(bool updates)
         {
             foreach (int n in new[] { 1, 2 })
-                Asset("pc" + n, "<OFFICE2002KEY>" + ProductId(n) + "<", "<SOFTWARE>Microsoft Office XP Professional<",
+                Asset("pc" + n, "<OFFICE2002KEY>" + ProductId(n) + "<", "<OFFICE2002KEY.Channel>Retail<", "<SOFTWARE>Microsoft Office XP Professional<",
                     "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>Security Update for Windows XP (KB958644)<");
             File.WriteAllLines(Path.Combine(dir, "licenses.lst"), new[] { "[ignore]Mozilla Firefox|0" });
             Start();
