@@ -382,6 +382,7 @@ namespace AssetTracker
 		/// </summary>
 		private void CheckRegistrySettings ()
 		{
+			try{
 			RegistryKey myKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\",true);
 			String[] subKeyName = myKey.GetSubKeyNames();
 			bool key_exists = false;
@@ -390,7 +391,6 @@ namespace AssetTracker
 			for (int i = 0; i < subKeyName.Length ; i++)
 			{ if(subKeyName[i].ToUpper() == ("AssetTracker").ToUpper()) key_exists = true; }
 
-			try{
 				// Create AssetTracker-Key (if not exists)
 				if (!key_exists)
 				{	
