@@ -1078,7 +1078,9 @@ namespace AssetTracker
                 }
             }
             TreeNode[] tn = treeViewComputers.Nodes.Find(pc, true);
-            // Throws if the machine is not in the tree, because tn is then empty.
+            // A machine that is not in the tree (tn is then empty) is not selected.
+            if (tn.Length == 0)
+                return;
             treeViewComputers.SelectedNode = tn[0].Nodes["SYSTEM"];
             treeViewComputers.SelectedNode.Expand();
         }

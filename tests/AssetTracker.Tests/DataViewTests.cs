@@ -184,6 +184,10 @@ namespace AssetTracker.Tests
             overview.Items[0].Selected = true;
             Call("overviewViewList_MouseDoubleClick", overview, null);
             Assert.Equal("pc2", form.treeViewComputers.SelectedNode.Parent.Name);
+            // a row naming no computer of the tree (a label renamed since the list was built)
+            overview.Items[0].Text = "Desk 12";
+            Call("overviewViewList_MouseDoubleClick", overview, null);
+            Assert.Equal("pc2", form.treeViewComputers.SelectedNode.Parent.Name);
         }
 
         // A7: the settings shown unchanged, an overview column chosen with its alias, the cache
