@@ -834,42 +834,46 @@ namespace AssetTracker
 				
 		}
 		private void refreshNowThreaded()
-		{				debugtextbox.Text += "\nRefreshing from: " + pathToDatFiles;
-			pb.progressBar1.PerformStep();
-			pb.description.Text = "Loading Snapshots";
-			pb.Update();
-			if (loadedSnapshots)
-			{
+		{
+			// The refresh runs on the form's thread, which owns the forms and controls it changes.
+			Invoke((MethodInvoker)delegate {
+				debugtextbox.Text += "\nRefreshing from: " + pathToDatFiles;
+				pb.progressBar1.PerformStep();
+				pb.description.Text = "Loading Snapshots";
+				pb.Update();
+				if (loadedSnapshots)
+				{
+					statusBarProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+					populateSnapshots();
+				}
+				pb.progressBar1.PerformStep();
+				pb.description.Text = "Loading Overviewlist";
+				pb.Update();
 				statusBarProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-				populateSnapshots();
-			}
-			pb.progressBar1.PerformStep();
-			pb.description.Text = "Loading Overviewlist";
-			pb.Update();
-			statusBarProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-			showThisGroup = "All";
-			getOverviewList();
-			pb.progressBar1.PerformStep();
-			pb.description.Text = "Loading Licenses";
-			pb.Update();
+				showThisGroup = "All";
+				getOverviewList();
+				pb.progressBar1.PerformStep();
+				pb.description.Text = "Loading Licenses";
+				pb.Update();
 
-			if (loadedLicenses)
-			{
-				statusBarProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-				// Emptied as before the checkbox's reload, so every entry is counted again.
-				colSoftwareListNames.Clear();
-				colSoftwareListCount.Clear();
-				licenseViewList.Items.Clear();
-				listViewLicenseGood.Items.Clear();
-				FillLicenseComboBox();
-			}
+				if (loadedLicenses)
+				{
+					statusBarProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+					// Emptied as before the checkbox's reload, so every entry is counted again.
+					colSoftwareListNames.Clear();
+					colSoftwareListCount.Clear();
+					licenseViewList.Items.Clear();
+					listViewLicenseGood.Items.Clear();
+					FillLicenseComboBox();
+				}
 
-			pb.description.Text = "Loading Summary";
-			pb.Update();
-			pb.progressBar1.PerformStep();
-			updateSummaryNow();
-			pb.Close();
-			statusBarText.Text = "Refreshed!";
+				pb.description.Text = "Loading Summary";
+				pb.Update();
+				pb.progressBar1.PerformStep();
+				updateSummaryNow();
+				pb.Close();
+				statusBarText.Text = "Refreshed!";
+			});
 		}
 		private void createSnapshotToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{

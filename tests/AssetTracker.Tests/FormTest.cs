@@ -72,6 +72,18 @@ namespace AssetTracker.Tests
             Assert.True(done());
         }
 
+        // Asserts that the status bar's text, set while run runs, was only set on this (the form's) thread.
+        protected void OnFormThread(Action run)
+        {
+            var threads = new System.Collections.Generic.List<int>();
+            EventHandler record = (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+            form.statusBarText.TextChanged += record;
+            run();
+            form.statusBarText.TextChanged -= record;
+            Assert.NotEmpty(threads);
+            Assert.All(threads, t => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, t));
+        }
+
         protected T Get<T>(string field)
         {
             return (T)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);

@@ -307,7 +307,8 @@ namespace AssetTracker.Tests
             Assert.Equal("firefox", Clipboard.GetText());
         }
 
-        // A22: F5 reads the asset folder again behind its progress window, licences included.
+        // A22: F5 reads the asset folder again behind its progress window, licences included, on
+        // the form's thread.
         [Fact]
         public void RefreshReadsTheAssetFolderAgain()
         {
@@ -320,8 +321,11 @@ namespace AssetTracker.Tests
             Call("button1_Click", null, EventArgs.Empty);
             Asset("pc2", "<SOFTWARE>Mozilla Firefox<", "<SOFTWARE>7-Zip<");
 
-            Key("shortcuts_KeyDown", Keys.F5);
-            Until(() => form.statusBarText.Text == "Refreshed!");
+            OnFormThread(() =>
+            {
+                Key("shortcuts_KeyDown", Keys.F5);
+                Until(() => form.statusBarText.Text == "Refreshed!");
+            });
 
             Assert.Equal(new[] { "pc1", "pc2" }, Texts(form.treeViewComputers.Nodes["All"].Nodes));
             Assert.Equal(new[] { "pc1", "pc2" }, Rows(Get<ListView>("listViewOverview")));
