@@ -1003,7 +1003,8 @@ namespace AssetTracker
 				try
 				{
                     
-					getComputerInfo(key);
+					// Started on the form's thread, whose tree and status bar it marks.
+					Invoke((MethodInvoker)delegate { getComputerInfo(key); });
                     
 					Process[] pname = Process.GetProcessesByName("wscript");
                     

@@ -320,77 +320,80 @@ namespace AssetTracker
             }
             catch (Exception ei)
             {
-                debugtextbox.Text += "\nException in Update:" + ei.Message;
+                Invoke((MethodInvoker)delegate { debugtextbox.Text += "\nException in Update:" + ei.Message; });
             }
-            debugtextbox.Text += "\nupdateComputerNow started for: " + computer + "(" + vbsScript + " " + computer + " " + assetFolder + ")";
-            // A missing .AT file or any read error lands in the catch and only reaches the debug
-            // box; the node keeps whatever icon it had.
-            try
-            {
-                // In cached mode the new file is first copied from the selected asset folder into
-                // the cache, which is read here.
-                if (cachedMode == true)
+            // The file is read and the tree and status bar are changed on the form's thread, which
+            // owns them.
+            Invoke((MethodInvoker)delegate {
+                debugtextbox.Text += "\nupdateComputerNow started for: " + computer + "(" + vbsScript + " " + computer + " " + assetFolder + ")";
+                // A missing .AT file or any read error lands in the catch and only reaches the debug
+                // box; the node keeps whatever icon it had.
+                try
                 {
-                    File.Copy(folderBrowserAssetDir.SelectedPath + "\\" + computer + ".AT", pathToDatFiles + "\\" + computer + ".AT", true);
-                }
-                StreamReader sr = new StreamReader(pathToDatFiles + "\\" + computer + ".AT");
-                // Each line holds a type between angle brackets followed by its value, as in
-                // <SYSTEM.Type>Laptop<. A line with no match gives empty groups and is ignored.
-                Regex r = new Regex("<+(?<type>[^@]+)>+(?<value>.*)<+");
-                string line = "";
-                while ((line = sr.ReadLine()) != null)
-                {
-                    Match m = r.Match(line);
-
-                    string type = m.Groups["type"].Value;
-                    string value = m.Groups["value"].Value;
-
-                    // Only the SYSTEM.Type and SYSTEM.Error lines change the tree; all other lines
-                    // are read and skipped.
-                    if (type == "SYSTEM.Type")
+                    // In cached mode the new file is first copied from the selected asset folder into
+                    // the cache, which is read here.
+                    if (cachedMode == true)
                     {
-                        // Both "Laptop" and "Notebook" get the laptop icon; every other type gets
-                        // the desktop icon.
-                        if (value == "Laptop" || value == "Notebook")
+                        File.Copy(folderBrowserAssetDir.SelectedPath + "\\" + computer + ".AT", pathToDatFiles + "\\" + computer + ".AT", true);
+                    }
+                    StreamReader sr = new StreamReader(pathToDatFiles + "\\" + computer + ".AT");
+                    // Each line holds a type between angle brackets followed by its value, as in
+                    // <SYSTEM.Type>Laptop<. A line with no match gives empty groups and is ignored.
+                    Regex r = new Regex("<+(?<type>[^@]+)>+(?<value>.*)<+");
+                    string line = "";
+                    while ((line = sr.ReadLine()) != null)
+                    {
+                        Match m = r.Match(line);
+
+                        string type = m.Groups["type"].Value;
+                        string value = m.Groups["value"].Value;
+
+                        // Only the SYSTEM.Type and SYSTEM.Error lines change the tree; all other lines
+                        // are read and skipped.
+                        if (type == "SYSTEM.Type")
+                        {
+                            // Both "Laptop" and "Notebook" get the laptop icon; every other type gets
+                            // the desktop icon.
+                            if (value == "Laptop" || value == "Notebook")
+                            {
+                                TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
+                                foreach (TreeNode tn in laptop)
+                                {
+                                    tn.ImageKey = "ic_laptop";
+                                    tn.SelectedImageKey = "ic_laptop";
+                                }
+                            }
+                            else
+                            {
+                                TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
+                                foreach (TreeNode tn in laptop)
+                                {
+                                    tn.ImageKey = "ic_computer";
+                                    tn.SelectedImageKey = "ic_computer";
+                                }
+                            }
+                        }
+                        // An error line overrides the icon set above and greys the node background.
+                        if (type == "SYSTEM.Error")
                         {
                             TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
                             foreach (TreeNode tn in laptop)
                             {
-                                tn.ImageKey = "ic_laptop";
-                                tn.SelectedImageKey = "ic_laptop";
-                            }
-                        }
-                        else
-                        {
-                            TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
-                            foreach (TreeNode tn in laptop)
-                            {
-                                tn.ImageKey = "ic_computer";
-                                tn.SelectedImageKey = "ic_computer";
+                                tn.ImageKey = "ic_redX";
+                                tn.SelectedImageKey = "ic_redX";
+                                tn.BackColor = Color.LightGray;
                             }
                         }
                     }
-                    // An error line overrides the icon set above and greys the node background.
-                    if (type == "SYSTEM.Error")
-                    {
-                        TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
-                        foreach (TreeNode tn in laptop)
-                        {
-                            tn.ImageKey = "ic_redX";
-                            tn.SelectedImageKey = "ic_redX";
-                            tn.BackColor = Color.LightGray;
-                        }
-                    }
+                    sr.Close();
+                    debugtextbox.Text += "\n" + computer + " updated!";
+                    statusBarText.Text = computer + " updated!";
                 }
-                sr.Close();
-                debugtextbox.Text += "\n" + computer + " updated!";
-                statusBarText.Text = computer + " updated!";
-            }
-            catch (Exception e)
-            {
-                debugtextbox.Text += "\n" + e.Message;
-            }
-
+                catch (Exception e)
+                {
+                    debugtextbox.Text += "\n" + e.Message;
+                }
+            });
         }
 
         private void overviewViewList_ColumnReordered(object sender, ColumnReorderedEventArgs e)

@@ -22,7 +22,7 @@ namespace AssetTracker.Tests
 
         // A18: Update in the tree's menu (direct collector) and, for two rows at once, in the
         // overview's (wscript.exe with the alternate credentials, cached mode: the cache gets the
-        // new file), answering the warning first.
+        // new file), answering the warning first; the tree and status bar are changed on the form's thread.
         [Theory]
         [InlineData("False", "False", false, "||")]
         [InlineData("True", "True", true, "admin|pw|LAN")]
@@ -40,27 +40,30 @@ namespace AssetTracker.Tests
             TreeNode node = form.treeViewComputers.Nodes["All"].Nodes[Host];
 
             OnTicks(() => Answer(Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"), DialogResult.Yes));
-            if (overview)
+            OnFormThread(() =>
             {
-                Get<TabControl>("tabControlRight").SelectedIndex = 2;
-                ListView list = Get<ListView>("listViewOverview");
-                foreach (ListViewItem item in list.Items)
-                    item.Selected = true;
-                list.Focus();
-                Call("updateToolStripMenuItem1_Click_1", null, EventArgs.Empty);
-            }
-            else
-            {
-                form.treeViewComputers.SelectedNode = node;
-                form.treeViewComputers.Focus();
-                CancelEventArgs opening = new CancelEventArgs();
-                Call("menuComputerListRightClick_Opening", null, opening);
-                Assert.False(opening.Cancel);
-                Call("updateToolStripMenuItem_Click", null, EventArgs.Empty);
-            }
+                if (overview)
+                {
+                    Get<TabControl>("tabControlRight").SelectedIndex = 2;
+                    ListView list = Get<ListView>("listViewOverview");
+                    foreach (ListViewItem item in list.Items)
+                        item.Selected = true;
+                    list.Focus();
+                    Call("updateToolStripMenuItem1_Click_1", null, EventArgs.Empty);
+                }
+                else
+                {
+                    form.treeViewComputers.SelectedNode = node;
+                    form.treeViewComputers.Focus();
+                    CancelEventArgs opening = new CancelEventArgs();
+                    Call("menuComputerListRightClick_Opening", null, opening);
+                    Assert.False(opening.Cancel);
+                    Call("updateToolStripMenuItem_Click", null, EventArgs.Empty);
+                }
 
-            Assert.Equal("ic_refresh", node.ImageKey);
-            Updated(Host);
+                Assert.Equal("ic_refresh", node.ImageKey);
+                Updated(Host);
+            });
             string type = File.ReadAllLines(file).Single(l => l.StartsWith("<SYSTEM.Type>"));
             Assert.Equal(type == "<SYSTEM.Type>Laptop<" ? "ic_laptop" : "ic_computer", node.ImageKey);
             Assert.Equal(node.ImageKey, form.treeViewComputers.Nodes["Unassigned"].Nodes[Host].ImageKey);
@@ -158,7 +161,7 @@ namespace AssetTracker.Tests
             File.SetLastWriteTime(marker, DateTime.Now.AddHours(-silentHoursAgo));
 
             Start();
-            Get<Thread>("autoupdate_Thread").Join();
+            Until(() => !Get<Thread>("autoupdate_Thread").IsAlive);
 
             Assert.Equal(new[] { Host }, Get<ArrayList>("computersToUpdate").Cast<string>());
             Assert.Equal(!updated, form.ATSilentUpdaterIsUsed);
