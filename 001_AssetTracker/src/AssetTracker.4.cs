@@ -643,25 +643,32 @@ namespace AssetTracker
         public void searchNow()
         {
             string toFind = "";
-            if (lastInput == 1)
-            {
-                toFind = textBoxSearch.Text.ToUpper();
-            }
-            if (lastInput == 2)
-            {
-                toFind = textBoxSearchTitle.Text.ToUpper();
-            }
+            string searchType = "";
+            // The controls are read and changed on the form's thread, which owns them.
+            Invoke((MethodInvoker)delegate {
+                if (lastInput == 1)
+                {
+                    toFind = textBoxSearch.Text.ToUpper();
+                }
+                if (lastInput == 2)
+                {
+                    toFind = textBoxSearchTitle.Text.ToUpper();
+                }
+                searchType = comboBoxSearchType.Text;
+            });
             // Closing the progress window while the search runs aborts this thread through
             // pb_FormClosed; the handler is taken off before this method closes the window itself.
             pb.FormClosed += pb_FormClosed;
             DirectoryInfo dirInfo = new DirectoryInfo(pathToDatFiles);
             Regex valueRE = new Regex(@"<+(?<type>[^@]+)>+(?<value>.+)<+");
             int count = 0;
-            pb.progressBar1.Maximum = dirInfo.GetFiles("*.AT").Length;
-            pb.progressBar1.Step = 1;
-            pb.Text = "Searching...";
-            pb.description.Text = "Crawling...";
-            listViewSearchResults.BeginUpdate();
+            Invoke((MethodInvoker)delegate {
+                pb.progressBar1.Maximum = dirInfo.GetFiles("*.AT").Length;
+                pb.progressBar1.Step = 1;
+                pb.Text = "Searching...";
+                pb.description.Text = "Crawling...";
+                listViewSearchResults.BeginUpdate();
+            });
             int lastPoint = 0;
             foreach (FileInfo currentFile in dirInfo.GetFiles("*.AT"))
             {
@@ -670,7 +677,7 @@ namespace AssetTracker
                     pb.FormClosed -= pb_FormClosed;
                     break;
                 }
-                pb.progressBar1.PerformStep();
+                BeginInvoke((MethodInvoker)delegate { pb.progressBar1.PerformStep(); });
                 try
                 {
                     StreamReader fileReader = new StreamReader(pathToDatFiles + "\\" + currentFile.Name);
@@ -689,8 +696,8 @@ namespace AssetTracker
                         // such as "CPU" also matches keys that contain "CPU".
                         if (currentValue.ToUpper().Contains(toFind))
                         {
-                            if (currentKey.Contains(comboBoxSearchType.Text) ||
-                                comboBoxSearchType.Text == "Anything")
+                            if (currentKey.Contains(searchType) ||
+                                searchType == "Anything")
                             {
                                 ListViewItem lvi = new ListViewItem(assetID);
                                 hits.Add(lvi);
@@ -712,16 +719,18 @@ namespace AssetTracker
                 }
                 catch (Exception ee)
                 {
-                    debugtextbox.Text += "Error: " + ee.Message;
+                    Invoke((MethodInvoker)delegate { debugtextbox.Text += "Error: " + ee.Message; });
                 }
             }
-            listViewSearchResults.EndUpdate();
-            pb.FormClosed -= pb_FormClosed;
-            pb.Close();
-            debugtextbox.Text += "\n" + count + " items found";
-            if (count == 0)
-                listViewSearchResults.Items.Add("No results.");
-            statusBarText.Text = "Search done";
+            Invoke((MethodInvoker)delegate {
+                listViewSearchResults.EndUpdate();
+                pb.FormClosed -= pb_FormClosed;
+                pb.Close();
+                debugtextbox.Text += "\n" + count + " items found";
+                if (count == 0)
+                    listViewSearchResults.Items.Add("No results.");
+                statusBarText.Text = "Search done";
+            });
         }
         private void pb_FormClosed(object sender, EventArgs e)
         {

@@ -85,7 +85,8 @@ namespace AssetTracker.Tests
             Assert.Equal(same, Call("compareFiles", asset, snapshot));
         }
 
-        // A10: one type from the search tab, any from the title box; double-click to the computer.
+        // A10: one type from the search tab, any from the title box, searched behind the form's
+        // thread that shows the results; double-click to the computer.
         [Fact]
         public void SearchFindsTextOfOneTypeAndLeadsToTheComputer()
         {
@@ -98,8 +99,11 @@ namespace AssetTracker.Tests
             Assert.Equal(5, form.tabControlRight.SelectedIndex);
             Get<TextBox>("textBoxSearch").Text = "xp";
             Get<ComboBox>("comboBoxSearchType").SelectedItem = "OS";
-            Call("textBoxSearch_KeyPress", null, new KeyPressEventArgs('\r'));
-            Until(() => form.statusBarText.Text == "Search done");
+            OnFormThread(() =>
+            {
+                Call("textBoxSearch_KeyPress", null, new KeyPressEventArgs('\r'));
+                Until(() => form.statusBarText.Text == "Search done");
+            });
             Assert.Equal(new[] { "pc1 OS Windows XP Professional" }, Rows(results));
             Assert.Equal("Searching...", form.pb.Text);
 
