@@ -305,155 +305,159 @@ namespace AssetTracker
 		/// </summary>
 		private void populatecheckListBox()
 		{
-            // cancel if the asset directory doesn't exist
-            if (!System.IO.Directory.Exists(at.folderBrowserAssetDir.SelectedPath))
-            {
-                return;
-            }
-
-            // Only *.AT files are scanned, in the order GetFiles returns them.
-            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(at.folderBrowserAssetDir.SelectedPath);
-
-            // Supportfile?
-            bool supportFile = false;
-
-            // For each file, add the indicators contained
-            // in the file to the list box
-            // but only if that's not an AssetTracker Support-file!
-            // Comp-Name and Sup-File are not shown!!
-                
-            // go through each file
-            foreach (System.IO.FileInfo fi in dir.GetFiles("*.AT"))
-            {
-                try
-                {
-                    #region Read File
-
-                    // our file to read from
-                    string tempFile = at.folderBrowserAssetDir.SelectedPath + "\\" + fi.Name;
-
-                    // actually open and read the file in
-                    System.IO.FileStream fs = new System.IO.FileStream(tempFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                    System.IO.StreamReader sr = new System.IO.StreamReader(fs);
-
-                    // matching items
-                    string regexString = @"<+(?<type>[^@]+)>+(?<value>.+)<+";
-                    System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(regexString);
-
-                    // items to check in the ? array
-                    bool isInCheckedInfo = false;
-                    bool show = true;
-
-                    // the checkboxes are to be enabled in the listbox
-                    checkedListBoxShowInAllList.CheckBoxes = true;
-                    #endregion
-
-                    #region Show Items in CheckedList to user
-
-                    // read line by line
-                    string line;
-                    while ((line = sr.ReadLine()) != null)
-                    {
-                        #region Check if supportfile
-                        // Check for two identifiers for system exclusive information
-                        // The hashtable values and the "Personal Info" will be ignored as well
-
-
-                        // splitup the each lines type and value
-                        System.Text.RegularExpressions.Match m = r.Match(line);
-                        string type = m.Groups["type"].Value;
-                        string value = m.Groups["value"].Value;
-
-                        // Identifier for supportfile: "SOFTWARE"
-                        if (type == "SOFTWARE")
-                        {
-                            supportFile = true;
-                        }
-                        #endregion
-
-                        #region Reset defaults for more readability
-                        // not in list
-                        if (!checkedListBoxShowInAllList.Items.ContainsKey(type))
-                        {
-                            // Substring(0, 8) needs at least 8 characters, which the Length > 7
-                            // test guarantees.
-                            if (type.Length > 7)
-                            {
-                                // Services are a special case
-                                // LanMan and Win32 services will be added by the main app!
-                                if (type.Substring(0, 8) == "SERVICES" ||
-                                    at.htSoftwareMapping.ContainsValue(type) ||
-                                    // Ident for System/OS since AT 1.2.5 
-                                    type == "OFFICELANGUAGE2002" || type == "OFFICELANGUAGE2003" ||
-                                    type == "SOFTWARE")
-                                {
-                                    show = false;
-                                }
-
-
-                            }
-                            // strange things happend...
-                            if (type == "" || type.Contains("Share"))
-                            {
-                                show = false;
-                            }
-                            // if we have it in our coltypes, add the checkmark
-                            if (colTypes.ContainsKey(type))
-                            {
-                                isInCheckedInfo = true;
-                            }
-
-                            if (show)
-                            {
-                                // Clear Icons (old Asset-Tracker-Look)
-                                checkedListBoxShowInAllList.Items.Add(type, type, 0);
-
-
-                                // Add checkmark
-                                checkedListBoxShowInAllList.Items[type].Checked = isInCheckedInfo;
-
-                                // Add changed alias
-                                if (isInCheckedInfo)
-                                {
-                                    checkedListBoxShowInAllList.Items[type].SubItems.Add(System.Convert.ToString(colTypes[type]));
-                                }
-                                else
-                                {
-                                    checkedListBoxShowInAllList.Items[type].SubItems.Add(" ");
-                                }
-
-                                checkedListBoxShowInAllList.Items[type].SubItems.Add(value);
-
-                            }
-
-                            // reset defaults
-                            isInCheckedInfo = false;
-                            show = true;
-                        }
-
-                        #endregion
-						
-                    }
-					
-					// End of SupportFile-Detection
-					// Close now
-					sr.Close();
-                    #endregion
-				}
-				catch (Exception e)
-				{
-					at.debugtextbox.Text += "\nThere was an error processing CheckListBox: " + e.Message;
-				}
-
-				// Supportfile, abort now!
-                if (supportFile)
+            // The list is filled on the form's thread, which owns it; the dialog's window may not
+            // exist yet, so the main form's thread (the same one) is asked.
+            at.Invoke((MethodInvoker)delegate {
+                // cancel if the asset directory doesn't exist
+                if (!System.IO.Directory.Exists(at.folderBrowserAssetDir.SelectedPath))
                 {
                     return;
                 }
 
-                // Sort by Service-ID-Name (VARCHAR)
-                checkedListBoxShowInAllList.Sort();
-			}
+                // Only *.AT files are scanned, in the order GetFiles returns them.
+                System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(at.folderBrowserAssetDir.SelectedPath);
+
+                // Supportfile?
+                bool supportFile = false;
+
+                // For each file, add the indicators contained
+                // in the file to the list box
+                // but only if that's not an AssetTracker Support-file!
+                // Comp-Name and Sup-File are not shown!!
+                
+                // go through each file
+                foreach (System.IO.FileInfo fi in dir.GetFiles("*.AT"))
+                {
+                    try
+                    {
+                        #region Read File
+
+                        // our file to read from
+                        string tempFile = at.folderBrowserAssetDir.SelectedPath + "\\" + fi.Name;
+
+                        // actually open and read the file in
+                        System.IO.FileStream fs = new System.IO.FileStream(tempFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                        System.IO.StreamReader sr = new System.IO.StreamReader(fs);
+
+                        // matching items
+                        string regexString = @"<+(?<type>[^@]+)>+(?<value>.+)<+";
+                        System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(regexString);
+
+                        // items to check in the ? array
+                        bool isInCheckedInfo = false;
+                        bool show = true;
+
+                        // the checkboxes are to be enabled in the listbox
+                        checkedListBoxShowInAllList.CheckBoxes = true;
+                        #endregion
+
+                        #region Show Items in CheckedList to user
+
+                        // read line by line
+                        string line;
+                        while ((line = sr.ReadLine()) != null)
+                        {
+                            #region Check if supportfile
+                            // Check for two identifiers for system exclusive information
+                            // The hashtable values and the "Personal Info" will be ignored as well
+
+
+                            // splitup the each lines type and value
+                            System.Text.RegularExpressions.Match m = r.Match(line);
+                            string type = m.Groups["type"].Value;
+                            string value = m.Groups["value"].Value;
+
+                            // Identifier for supportfile: "SOFTWARE"
+                            if (type == "SOFTWARE")
+                            {
+                                supportFile = true;
+                            }
+                            #endregion
+
+                            #region Reset defaults for more readability
+                            // not in list
+                            if (!checkedListBoxShowInAllList.Items.ContainsKey(type))
+                            {
+                                // Substring(0, 8) needs at least 8 characters, which the Length > 7
+                                // test guarantees.
+                                if (type.Length > 7)
+                                {
+                                    // Services are a special case
+                                    // LanMan and Win32 services will be added by the main app!
+                                    if (type.Substring(0, 8) == "SERVICES" ||
+                                        at.htSoftwareMapping.ContainsValue(type) ||
+                                        // Ident for System/OS since AT 1.2.5 
+                                        type == "OFFICELANGUAGE2002" || type == "OFFICELANGUAGE2003" ||
+                                        type == "SOFTWARE")
+                                    {
+                                        show = false;
+                                    }
+
+
+                                }
+                                // strange things happend...
+                                if (type == "" || type.Contains("Share"))
+                                {
+                                    show = false;
+                                }
+                                // if we have it in our coltypes, add the checkmark
+                                if (colTypes.ContainsKey(type))
+                                {
+                                    isInCheckedInfo = true;
+                                }
+
+                                if (show)
+                                {
+                                    // Clear Icons (old Asset-Tracker-Look)
+                                    checkedListBoxShowInAllList.Items.Add(type, type, 0);
+
+
+                                    // Add checkmark
+                                    checkedListBoxShowInAllList.Items[type].Checked = isInCheckedInfo;
+
+                                    // Add changed alias
+                                    if (isInCheckedInfo)
+                                    {
+                                        checkedListBoxShowInAllList.Items[type].SubItems.Add(System.Convert.ToString(colTypes[type]));
+                                    }
+                                    else
+                                    {
+                                        checkedListBoxShowInAllList.Items[type].SubItems.Add(" ");
+                                    }
+
+                                    checkedListBoxShowInAllList.Items[type].SubItems.Add(value);
+
+                                }
+
+                                // reset defaults
+                                isInCheckedInfo = false;
+                                show = true;
+                            }
+
+                            #endregion
+						
+                        }
+					
+						// End of SupportFile-Detection
+						// Close now
+						sr.Close();
+                        #endregion
+					}
+					catch (Exception e)
+					{
+						at.debugtextbox.Text += "\nThere was an error processing CheckListBox: " + e.Message;
+					}
+
+					// Supportfile, abort now!
+                    if (supportFile)
+                    {
+                        return;
+                    }
+
+                    // Sort by Service-ID-Name (VARCHAR)
+                    checkedListBoxShowInAllList.Sort();
+				}
+            });
 		}	// end populatecheckListBox
 
 		/// <summary>

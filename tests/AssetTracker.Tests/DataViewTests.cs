@@ -190,21 +190,26 @@ namespace AssetTracker.Tests
             Assert.Equal("pc2", form.treeViewComputers.SelectedNode.Parent.Name);
         }
 
-        // A7: the settings shown unchanged, an overview column chosen with its alias, the cache
-        // cleaned, and the unsaved-changes prompt saving everything (password encrypted).
+        // A7: the settings shown unchanged, the columns listed (on the form's thread), an overview
+        // column chosen with its alias, the cache cleaned, and the unsaved-changes prompt saving
+        // everything (password encrypted).
         [Fact]
         public void OptionsShowChooseAnAliasCleanTheCacheAndSaveFromThePrompt()
         {
-            Asset("pc1", "<CPU>Pentium<", "<SOFTWARE>Mozilla Firefox<");
+            Config("[Overview]", "MEM.Physical=RAM");
+            Asset("pc1", "<CPU>Pentium<", "<MEM.Physical>512<", "<SOFTWARE>Mozilla Firefox<");
             Start();
             var opt = new OptionsDialog(form);
+            var threads = new System.Collections.Generic.List<int>();
+            Field<ListView>(opt, "checkedListBoxShowInAllList").ItemChecked += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
             opt.Show(form);
             Application.DoEvents();
             Assert.Equal(assets, Field<MaskedTextBox>(opt, "txtBoxAssetDirectory").Text);
             Assert.Equal("31", Field<TextBox>(opt, "txtwarningDays").Text);
             Assert.False(opt.wasChanged);
 
-            opt.populateCats.Join();
+            Until(() => !opt.populateCats.IsAlive);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
             ListView columns = Field<ListView>(opt, "checkedListBoxShowInAllList");
             Field<TabControl>(opt, "tabControl1").SelectedTab = Field<TabPage>(opt, "tabOverview");
             columns.Focus();
@@ -228,9 +233,9 @@ namespace AssetTracker.Tests
             Assert.NotEqual("s3cret=", pass);
             Assert.Equal("s3cret=", InternalConverters.decryptPass(pass));
             Assert.Contains("USEDIFFUSER=True", ConfigLines);
-            Assert.Equal(new[] { "[Overview]", "CPU=Processor" }, ConfigLines.SkipWhile(l => l != "[Overview]"));
+            Assert.Equal(new[] { "[Overview]", "MEM.Physical=RAM", "CPU=Processor", "[Licenses]" }, ConfigLines.SkipWhile(l => l != "[Overview]").Take(4));
             Assert.Equal("s3cret=", form.DIFFUSERPASSPlain);
-            Assert.Equal("Processor", Get<ListView>("listViewOverview").Columns[1].Text);
+            Assert.Equal("Processor", Get<ListView>("listViewOverview").Columns[2].Text);
         }
 
         // A8: software counted over all computers, moved to the licensed list (owned count edited)
