@@ -575,8 +575,8 @@ namespace AssetTracker
                 }
                 for (int x = 0; x < 15; x++)
                 {
-                    // Subtracting the growing x takes off 0+1+…+14 = 105 pixels in total, not 15.
-                    splitContainer1.SplitterDistance-=x;
+                    // The last 15 pixels one at a time, as enlarging adds them.
+                    splitContainer1.SplitterDistance--;
                 }
                 splitContainer1.Orientation = Orientation.Horizontal;
                 isMinimizedPanel = true;
