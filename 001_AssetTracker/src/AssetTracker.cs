@@ -396,7 +396,7 @@ namespace AssetTracker
         {
             ms_oThread = new Thread(new ThreadStart(SplashScreen.ShowForm));
             ms_oThread.IsBackground = true;
-            ms_oThread.SetApartmentState(ApartmentState.MTA);
+            ms_oThread.SetApartmentState(ApartmentState.STA);
             ms_oThread.Start();
 
         }
