@@ -41,6 +41,7 @@ namespace AssetTracker
                 item.Name = line;
                 item.Group = listViewSummary.Groups["Operating systems"];
             }
+            srCfg.Close();
             // "Other" collects every OS value that is not in the list file. It has to exist before
             // the loop, because unknown values are added to it there.
             htOperatingSystems.Add("Other", 0);
