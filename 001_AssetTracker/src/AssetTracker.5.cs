@@ -911,11 +911,11 @@ namespace AssetTracker
 						}
 						// Once the row after this one would cross the bottom margin, or the page's
 						// bottom in points (Mono's printer graphics draws in points, not hundredths
-						// of an inch), the next page starts that many rows later.
+						// of an inch), the next page starts at the row after this one.
 						if (myFont.Height * (ss + 2) >= Math.Min(e.MarginBounds.Bottom, e.PageSettings.Bounds.Bottom * 72 / 100))
 						{
 							printOn = false;
-							printStoppedAtRow += ss;
+							printStoppedAtRow = myItem.Index + 1;
 							e.HasMorePages = true;
 							break; //print rest on next page
 						}
