@@ -234,9 +234,10 @@ namespace AssetTracker
                 statusBarText.Text = "Summary aborted.";
             }
             string filename = pathToDatFiles + @"\" + strCurFile;
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = new StreamReader(filename);
+                sr = new StreamReader(filename);
                 string line;
                 Regex rxAssetTrackerData = new Regex(@"<+(?<type>[^@]+)>+(?<value>.*)<+");
                 detailedViewList.Items.Clear();
@@ -372,6 +373,8 @@ namespace AssetTracker
             }
             catch (Exception ex)
             {
+                if (sr != null)
+                    sr.Close();
                 MessageBox.Show("File is currently in use.\nPlease try again!", "No access", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 debugtextbox.Text += "\nError in updatetable: " + ex.Message;
             }
