@@ -470,7 +470,7 @@ namespace AssetTracker
             // The overview is always built for "All" at startup, whatever group was last shown.
             showThisGroup = "All";
             getOverviewList();
-            listViewOverview.CreateGraphics();
+            listViewOverview.CreateGraphics().Dispose();
             // One sorter instance is shared by the overview and search result lists, so the sort
             // column and order set here apply to both.
             this.lvwColumnSorter = new ListViewColumnSorter();
@@ -592,7 +592,7 @@ namespace AssetTracker
                     treeViewComputers.Nodes[computer].Expand();
             }
 
-            this.CreateGraphics();
+            this.CreateGraphics().Dispose();
         }
 
         /// <summary>
