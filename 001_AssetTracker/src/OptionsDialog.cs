@@ -328,6 +328,7 @@ namespace AssetTracker
                 // go through each file
                 foreach (System.IO.FileInfo fi in dir.GetFiles("*.AT"))
                 {
+                    System.IO.FileStream fs = null;
                     try
                     {
                         #region Read File
@@ -336,7 +337,7 @@ namespace AssetTracker
                         string tempFile = at.folderBrowserAssetDir.SelectedPath + "\\" + fi.Name;
 
                         // actually open and read the file in
-                        System.IO.FileStream fs = new System.IO.FileStream(tempFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                        fs = new System.IO.FileStream(tempFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                         System.IO.StreamReader sr = new System.IO.StreamReader(fs);
 
                         // matching items
@@ -446,6 +447,8 @@ namespace AssetTracker
 					catch (Exception e)
 					{
 						at.debugtextbox.Text += "\nThere was an error processing CheckListBox: " + e.Message;
+						if (fs != null)
+							fs.Close();
 					}
 
 					// Supportfile, abort now!
