@@ -874,10 +874,10 @@ namespace AssetTracker
 			foreach (ColumnHeader myColCaption in tmpListView.Columns)
 			{
 				//Bounds of every Header-Column
-				e.Graphics.DrawRectangle(myPen, x, 0, x + myColCaption.Width, myFont.Height);
+				e.Graphics.DrawRectangle(myPen, x, 0, myColCaption.Width, myFont.Height);
 				//Color every Header-Column
                 
-				e.Graphics.FillRectangle(myBrush, x + 1, 1, x + myColCaption.Width - 1, myFont.Height - 2);
+				e.Graphics.FillRectangle(myBrush, x + 1, 1, myColCaption.Width - 1, myFont.Height - 2);
 				//Write Header-Text
 				e.Graphics.DrawString(myColCaption.Text, myFont, Brushes.Black, x + tmpo, 0);
 				// Column x positions are the running sum of widths, so the printout mirrors the
