@@ -714,7 +714,13 @@ namespace AssetTracker
                             }
                             if (type == "OS.Productkey")
                             {
-                                value = InternalConverters.DecodeMSKey(value);
+                                // An empty or undecodable key is shown as it is, as in the detail view.
+                                try
+                                {
+                                    value = InternalConverters.DecodeMSKey(value);
+                                }
+                                catch
+                                {}
                             }
                             if (((type == "NET.IP") || (type == "SYSTEM.IP")) && (value == "0.0.0.0"))
                             {
