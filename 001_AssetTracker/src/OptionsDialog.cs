@@ -701,8 +701,11 @@ namespace AssetTracker
 		{
             if (nonNumberEntered)
 			{
-				// Only the typed character is dropped. wasChanged is set on this path only.
+				// Only the typed character is dropped.
 				e.Handled = true;
+			}
+			else
+			{
 				this.wasChanged = true;
 			}
 		}   // end warningDays_KeyPress
