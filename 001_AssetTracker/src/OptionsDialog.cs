@@ -536,9 +536,14 @@ namespace AssetTracker
 				// The user want to save the changes independent if there is some character typed in the directory-textbox
 				if (DRMsgIfWasChanged == System.Windows.Forms.DialogResult.Yes)
 				{
-					// If saveOptions rejects a path it returns without setting wasSaved. The form
-					// still closes, because the close is not cancelled here.
+					// If saveOptions rejects a path it returns without setting wasSaved, and the
+					// dialog stays open so the path can be corrected.
 					saveOptions();
+					if (!wasSaved)
+					{
+						e.Cancel = true;
+						return;
+					}
 				}
 			}
 
