@@ -897,6 +897,8 @@ namespace AssetTracker
             if (radioButtonOwnConfigYes.Checked)
             {
                 radioButtonOwnConfigNo.Checked = false;
+                if ((at.USEALTERNATEPATH == "True") != radioButtonOwnConfigNo.Checked)
+                    wasChanged = true;
                 txtboxAlternatePath.Enabled = false;
                 txtboxAlternatePath.BackColor = SystemColors.InactiveBorder;
                 buttonChangeAlternatePath.Enabled = false;
@@ -908,6 +910,8 @@ namespace AssetTracker
             if (radioButtonOwnConfigNo.Checked)
             {
                 radioButtonOwnConfigYes.Checked = false;
+                if ((at.USEALTERNATEPATH == "True") != radioButtonOwnConfigNo.Checked)
+                    wasChanged = true;
                 txtboxAlternatePath.Enabled = true;
                 txtboxAlternatePath.BackColor = SystemColors.Window;
                 buttonChangeAlternatePath.Enabled = true;
@@ -931,7 +935,8 @@ namespace AssetTracker
 
         private void checkBoxCheckForUpdates_CheckedChanged(object sender, System.EventArgs e)
         {
-
+            if (checkBoxCheckForUpdates.Checked != at.checkForUpdates)
+                wasChanged = true;
         }
 
         private void txtdeleteDays_TextChanged(object sender, System.EventArgs e)
@@ -946,6 +951,8 @@ namespace AssetTracker
 
         private void checkBoxFilterError_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (checkBoxFilterError.Checked != at.filterError)
+                wasChanged = true;
             // The labeled option is meaningful only while error filtering is on.
             if (checkBoxFilterError.Checked)
             {
