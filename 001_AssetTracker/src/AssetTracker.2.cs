@@ -880,9 +880,9 @@ namespace AssetTracker
                     }
                 }
                 sr.Close();
-                // An .AT_ marker next to the data file means an update is pending, so the first
-                // node found gets a refresh icon.
-                if (System.IO.File.Exists(pathToDatFiles + @"\" + fi.Name + "_"))
+                // An .AT_ marker next to the data file in the shared folder (not copied to the
+                // cache) means an update is pending, so the first node found gets a refresh icon.
+                if (System.IO.File.Exists(folderBrowserAssetDir.SelectedPath + @"\" + fi.Name + "_"))
                 {
                     TreeNode[] tna = treeViewComputers.Nodes.Find(fi.Name.Split('.')[0], true);
                     tna[0].ImageKey = "ic_refresh";
