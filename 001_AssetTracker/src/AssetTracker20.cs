@@ -688,12 +688,14 @@ namespace AssetTracker
 
         private void killGetOwnerName()
         {
-            // Gives the owner lookup five seconds. getOwnerName clears th_setowner when it
-            // finishes, so a null here means no abort is needed.
+            // Gives the owner lookup started with it five seconds. getOwnerName clears
+            // th_setowner when it finishes, so a null or a later lookup there means no abort of
+            // this one is needed.
+            Thread lookup = th_setowner;
             Thread.Sleep(5000);
-            if (th_setowner != null)
+            if (lookup != null && th_setowner == lookup)
             {
-                th_setowner.Abort();
+                lookup.Abort();
                 th_setowner = null;
                 box.textBoxValue.Text = "Timed out...";
             }
