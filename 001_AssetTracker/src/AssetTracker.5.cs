@@ -767,8 +767,11 @@ namespace AssetTracker
 					return (null);
 				}
 				StreamReader sr = new StreamReader(resp.GetResponseStream());
-                
-				return sr.ReadToEnd().Trim();
+				string answer = sr.ReadToEnd().Trim();
+				// Closing the reader and the response frees the connection.
+				sr.Close();
+				resp.Close();
+				return answer;
 			}
 			catch (WebException ex)
 			{
