@@ -786,9 +786,9 @@ namespace AssetTracker
 			try
 			{
                 
-				// Both values are parsed as doubles in the current culture. For example, 1.27 >
-				// 1.26 counts as a newer version.
-				if (Convert.ToDouble(latestVersion) > Convert.ToDouble(version))
+				// Both values are parsed as doubles with '.' as the decimal point, whatever the
+				// culture. For example, 1.27 > 1.26 counts as a newer version.
+				if (Convert.ToDouble(latestVersion, System.Globalization.CultureInfo.InvariantCulture) > Convert.ToDouble(version, System.Globalization.CultureInfo.InvariantCulture))
 				{
 					statusBarText.Text = "There is a newer Version available (" + latestVersion + ")!";
 					DialogResult result = MessageBox.Show("There is a newer Version available!(" + latestVersion + ")\nDo you want to update now?\n If you choose yes, AssetTracker will close and start AssetTrackerUpdater.", "Update now?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
