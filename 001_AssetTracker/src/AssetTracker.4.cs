@@ -831,8 +831,8 @@ namespace AssetTracker
                         "Delete " + nodeName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (deletion == DialogResult.Yes)
                 {
-                    // At most 4191 group-file lines fit; a longer file throws.
-                    string[] readAllLines = new string[4191];
+                    // One slot for each line of the groups file.
+                    string[] readAllLines = new string[File.ReadAllLines(file_groups).Length];
                     string currentLine = "";
                     StreamReader file = new StreamReader(file_groups);
                     int restOfTheLines = 0;

@@ -253,7 +253,8 @@ namespace AssetTracker
 				return;
 			}
             
-			string[] groupsAndComputers_cache = new string[5000];
+			// One slot for each line of the groups file.
+			string[] groupsAndComputers_cache = new string[File.ReadAllLines(file_groups).Length];
 			string line1 = "";
             
 			StreamReader r = new StreamReader(file_groups);
@@ -410,7 +411,7 @@ namespace AssetTracker
 					string grp;
 					// Renames a group by rewriting only its header line. The computer lines below
 					// it stay in place, so membership is kept.
-					string[] groupsAndComputers_cache = new string[4191];
+					string[] groupsAndComputers_cache = new string[File.ReadAllLines(file_groups).Length];
 					string line1 = "";
                     
 					StreamReader r = new StreamReader(file_groups);
