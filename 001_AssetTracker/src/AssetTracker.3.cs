@@ -442,11 +442,12 @@ namespace AssetTracker
 			// The progress text shows the current computer against the total, for example
 			// "(3/40)". Set on the form's thread, which paints the status bar meanwhile.
 			Invoke((MethodInvoker)delegate { statusBarText.Text = "Loading licenses ("+currcomputer+"/"+colComputers.Count+")"; });
+			StreamReader readFile = null;
 			try
 			{
 				// A file that is missing or unreadable throws into the catch below. That computer
-				// is logged and the loop moves on to the next one.
-				StreamReader readFile = new StreamReader(pathToDatFiles + @"\"+filename+".AT");
+				// is logged, its file closed, and the loop moves on to the next one.
+				readFile = new StreamReader(pathToDatFiles + @"\"+filename+".AT");
 				Hashtable hashTable = new Hashtable();
 				
 				string line;
@@ -543,6 +544,8 @@ namespace AssetTracker
 			{
 				debugtextbox.Text +="\nError in FillLicenseComboBox: "+e.Message;
 				debugtextbox.Text +="\nError in listBoxAllLicenses: "+e.Message;
+				if (readFile != null)
+					readFile.Close();
 			}
 
 	}
