@@ -620,9 +620,12 @@ namespace AssetTracker
             string hostname = treeViewComputers.SelectedNode.Name.ToString();
             try
             {
-                RegistryKey prefKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname).OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Terminal Server\\", true);
+                RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname);
+                RegistryKey prefKey = baseKey.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Terminal Server\\", true);
                 // A value of 0 in fDenyTSConnections allows Remote Desktop connections.
                 prefKey.SetValue("fDenyTSConnections", 0, RegistryValueKind.DWord);
+                prefKey.Close();
+                baseKey.Close();
                 MessageBox.Show("Successfully enabled RDP on '" + hostname + "'! ", "Success!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -655,8 +658,11 @@ namespace AssetTracker
             string hostname = treeViewComputers.SelectedNode.Name.ToString();
             try
             {
-                RegistryKey prefKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname).OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\", true);
+                RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname);
+                RegistryKey prefKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\", true);
                 prefKey.SetValue("RegisteredOwner", result, RegistryValueKind.String);
+                prefKey.Close();
+                baseKey.Close();
                 MessageBox.Show("Owner successfully set!", "Successfull!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -673,8 +679,11 @@ namespace AssetTracker
                 Thread.Sleep(50);
             try
             {
-                RegistryKey prefKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname).OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\", true);
+                RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname);
+                RegistryKey prefKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\", true);
                 box.textBoxValue.Text = prefKey.GetValue("registeredOwner").ToString();
+                prefKey.Close();
+                baseKey.Close();
                 // Clearing the field tells killGetOwnerName that the lookup has finished.
                 th_setowner = null;
             }
