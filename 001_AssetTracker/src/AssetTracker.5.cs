@@ -596,7 +596,7 @@ namespace AssetTracker
 			{
 				target.NextNode.EnsureVisible();
 			}
-			if (target.Parent != null && target.Parent.Name != "Main folder")
+			if (target.Parent != null && target.Parent.Name != "Main Folder")
 			{
 				target.Parent.EnsureVisible();
 			}
