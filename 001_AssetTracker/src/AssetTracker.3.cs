@@ -21,8 +21,10 @@ namespace AssetTracker
 			
 			debugtextbox.Text += "\nGetCommonVars()";
             // The password is built up one character at a time further down, so it is cleared
-            // first; otherwise a second load would append the same characters again.
+            // first; otherwise a second load would append the same characters again. The same
+            // holds for the snapshot ignore list.
             DIFFUSERPASS.Clear();
+            ignoreThoseEntriesForSnaps.Clear();
 
 			// Get config path
 				if (!File.Exists(file_config))
