@@ -524,10 +524,10 @@ namespace AssetTracker
             StreamReader sr = new StreamReader(file_completedata);
             while ((line = sr.ReadLine()) != null)
             {
-                // Only the first two fields split on ';' are used, so a value containing ';' is
-                // cut short; a line with no ';' throws here.
+                // The value is everything after the first ';', so it may contain ';'; a line with
+                // no ';' throws here.
                 string computer = line.Split(';')[0];
-                string data = line.Split(';')[1];
+                string data = line.Split(new char[] { ';' }, 2)[1];
                 // A duplicate key in the file throws, because Hashtable.Add does not overwrite.
                 htCompleteData.Add(computer, data);
             }
