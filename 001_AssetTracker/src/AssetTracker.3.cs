@@ -811,6 +811,13 @@ namespace AssetTracker
 		}
 		private void refreshNow()
 		{
+			// A licence load still running is ended first, as the checkbox's reload does: it reads
+			// the computer list rebuilt below and fills the tables the refresh fills again.
+			if (license_Thread != null && license_Thread.IsAlive)
+			{
+				license_Thread.Abort();
+				license_Thread.Join();
+			}
 			showProgressBar();
 			// Seven steps, matching the PerformStep calls spread across the load and the threaded
 			// part.
