@@ -1669,6 +1669,7 @@ namespace AssetTracker
             this.txtBoxAssetDirectory.Name = "txtBoxAssetDirectory";
             this.txtBoxAssetDirectory.Size = new System.Drawing.Size(246, 20);
             this.txtBoxAssetDirectory.TabIndex = 1;
+            this.txtBoxAssetDirectory.TextChanged += new System.EventHandler(this.txtBoxAssetDirectory_TextChanged);
             // 
             // tabData
             // 
