@@ -206,7 +206,6 @@ namespace ATSilentUpdater
 
 				RegistryKey ATSoftwareKey = Registry.LocalMachine.OpenSubKey("Software\\AssetTracker");
 				string pathConfigCfg = (string)ATSoftwareKey.GetValue("Install_Dir");
-				ATSoftwareKey.Close();
 				pathConfigCfg = pathConfigCfg + "\\config.cfg";
 
 				filestr = new FileStream (pathConfigCfg, FileMode.Open, FileAccess.Read);

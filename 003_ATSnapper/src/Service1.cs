@@ -264,7 +264,6 @@ namespace ATSnapper {
 
         RegistryKey rk = Registry.LocalMachine.OpenSubKey("Software\\AssetTracker");
         string iniPlace = (string)rk.GetValue("Install_Dir");
-        rk.Close();
         iniPlace += "\\config.cfg";
         fs = new FileStream(iniPlace, FileMode.Open, FileAccess.Read);
         StreamReader readFile = new StreamReader(fs);
