@@ -174,7 +174,7 @@ namespace AssetTracker
             this.systrayIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.folderBrowserAssetDir = new System.Windows.Forms.FolderBrowserDialog();
             this.folderBrowserSnapshotDir = new System.Windows.Forms.FolderBrowserDialog();
-            this.saveFileCVS = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileCSV = new System.Windows.Forms.SaveFileDialog();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.mainMenu.SuspendLayout();
             this.mainToolStrip.SuspendLayout();

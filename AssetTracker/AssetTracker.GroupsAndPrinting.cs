@@ -1038,22 +1038,22 @@ namespace AssetTracker
 			///do nothing, we only need the dropdown to be clicked
 		}
 
-		private void popluateExporterCVS()
+		private void populateExporterCSV()
 		{
-			// Each export entry's text names the list that exportCVS writes.
+			// Each export entry's text names the list that exportCSV writes.
 			ToolStripItem tsi;
 			tsi = cSVToolStripMenuItem.DropDownItems.Add("Summary");
-			tsi.Click += exportCVS;
+			tsi.Click += exportCSV;
 			tsi = cSVToolStripMenuItem.DropDownItems.Add("Detailed");
-			tsi.Click += exportCVS;
+			tsi.Click += exportCSV;
 			tsi = cSVToolStripMenuItem.DropDownItems.Add("Overview");
-			tsi.Click += exportCVS;
+			tsi.Click += exportCSV;
 			tsi = cSVToolStripMenuItem.DropDownItems.Add("Licenses");
-			tsi.Click += exportCVS;
+			tsi.Click += exportCSV;
 			tsi = cSVToolStripMenuItem.DropDownItems.Add("Snapshots");
-			tsi.Click += exportCVS;
+			tsi.Click += exportCSV;
 			tsi = cSVToolStripMenuItem.DropDownItems.Add("Search");
-			tsi.Click += exportCVS;
+			tsi.Click += exportCSV;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace AssetTracker
 {
     public partial class AssetTracker : Form
     {
-        private void exportCVS(object sender, EventArgs e)
+        private void exportCSV(object sender, EventArgs e)
         {
             ListView lv= new ListView();
             // sender.ToString() must equal one of these names, and it also names the default file.
@@ -39,10 +39,10 @@ namespace AssetTracker
                     break;
             }
 
-            saveFileCVS.DefaultExt = "csv";
-            saveFileCVS.Filter = "CSV-File (*.csv)|*.csv";
-            saveFileCVS.FileName = sender.ToString() + ".csv";
-            DialogResult saveResult = saveFileCVS.ShowDialog();
+            saveFileCSV.DefaultExt = "csv";
+            saveFileCSV.Filter = "CSV-File (*.csv)|*.csv";
+            saveFileCSV.FileName = sender.ToString() + ".csv";
+            DialogResult saveResult = saveFileCSV.ShowDialog();
 
             // The save dialog may change the process's working directory, so it is set back to the
             // start folder before anything else runs.
@@ -50,7 +50,7 @@ namespace AssetTracker
             if (saveResult != DialogResult.OK)
                 return;
 
-            string targetFile = saveFileCVS.FileName;
+            string targetFile = saveFileCSV.FileName;
             var outFile = new StreamWriter(targetFile);
 
             string content = "";

@@ -263,7 +263,7 @@ namespace AssetTracker
         private ToolStripSeparator toolStripSeparator15;
         private ToolStripMenuItem exportToolStripMenuItem;
         private ToolStripMenuItem cSVToolStripMenuItem;
-        private SaveFileDialog saveFileCVS;
+        private SaveFileDialog saveFileCSV;
         private ToolStripMenuItem removeLabelToolStripMenuItem;
         private ToolStripMenuItem setIconToolStripMenuItem;
         private ToolStripMenuItem setIconsToolStripMenuItem;
@@ -482,7 +482,7 @@ namespace AssetTracker
 
             PerformStepSplashscreen("Initialising Searchcategories");
             populateSearchType();
-            popluateExporterCVS();
+            populateExporterCSV();
 
             // Everything after this point, including the update check and the first-start dialogs,
             // is not counted in the logged time.

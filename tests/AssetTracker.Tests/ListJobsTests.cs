@@ -278,7 +278,7 @@ namespace AssetTracker.Tests
             Asset("pc1", "<OS>Windows XP<");
             Asset("pc2", "<OS>Windows 7<");
             Start();
-            Get<SaveFileDialog>("saveFileCVS").InitialDirectory = dir;
+            Get<SaveFileDialog>("saveFileCSV").InitialDirectory = dir;
             Row(Get<ListView>("listViewOverview"), "pc2").Selected = selectOne;
 
             Answer();
