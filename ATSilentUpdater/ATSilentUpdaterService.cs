@@ -77,7 +77,7 @@ namespace ATSilentUpdater
       this.eventLog1.EntryWritten += new System.Diagnostics.EntryWrittenEventHandler(this.eventLog1_EntryWritten);
 
       // 
-      // Service1
+      // ATSilentUpdaterService
       // 
 			this.ServiceName = "ATSilentUpdater";
       ((System.ComponentModel.ISupportInitialize)(this.eventLog1)).EndInit();

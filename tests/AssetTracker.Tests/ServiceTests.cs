@@ -162,7 +162,7 @@ namespace AssetTracker.Tests
             File.WriteAllText(file, "<OS>Windows<");
             int before = Log("ATSnapper").Count;
             // the ten-minute timer's call, later in the same hour
-            typeof(Service1).GetMethod("createSnapshot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(snapper, new object[] { null, EventArgs.Empty });
+            typeof(ATSnapperService).GetMethod("createSnapshot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(snapper, new object[] { null, EventArgs.Empty });
 
             Assert.Equal("<OS>Debian<", Read(Path.Combine(snaps, today, "pc1.AT")));
             Assert.Equal(before, Log("ATSnapper").Count);
@@ -171,7 +171,7 @@ namespace AssetTracker.Tests
         // The config error is caught and logged; the service still starts, with nothing to do.
         [Theory]
         [InlineData(typeof(ATSilentUpdaterService), "ATSilentUpdater")]
-        [InlineData(typeof(Service1), "ATSnapper")]
+        [InlineData(typeof(ATSnapperService), "ATSnapper")]
         public void UnreadableConfigIsLogged(Type service, string source)
         {
             SetInstallDir(Path.Combine(dir, "missing"));
@@ -193,7 +193,7 @@ namespace AssetTracker.Tests
 
         ServiceBase StartSnapper(string hour)
         {
-            return Start<Service1>("[Common]\nASSETDIRECTORY=" + assets + "\nSNAPSHOTDIRECTORY=" + snaps +
+            return Start<ATSnapperService>("[Common]\nASSETDIRECTORY=" + assets + "\nSNAPSHOTDIRECTORY=" + snaps +
                 "\n[Snapper]\nHOUR=" + hour + "\nIGNOREENTRIES=HD.PartitionSize,OS.LastBootUpTime\n");
         }
 

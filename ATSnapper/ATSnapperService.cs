@@ -13,7 +13,7 @@ namespace ATSnapper {
   /// <summary>
   /// main service code
   /// </summary>
-  public class Service1 : ServiceBase {
+  public class ATSnapperService : ServiceBase {
     private System.Diagnostics.EventLog eventLog1;
     private System.ComponentModel.Container components;
     System.Timers.Timer timer1 = new System.Timers.Timer();
@@ -25,7 +25,7 @@ namespace ATSnapper {
     public ArrayList ignoreThoseEntriesForSnaps = new ArrayList();
     private string touchFile = "";
 
-    public Service1() {
+    public ATSnapperService() {
       InitializeComponent();
       EventLog ev =new EventLog();
       ev.Source = "ATSnapper";
@@ -37,7 +37,7 @@ namespace ATSnapper {
       ServiceBase[] ServicesToRun;
       ServicesToRun = new ServiceBase[] 
 			{ 
-				new Service1()
+				new ATSnapperService()
 			};
       ServiceBase.Run(ServicesToRun);
     }
@@ -54,7 +54,7 @@ namespace ATSnapper {
       this.eventLog1.Source = "ATSnapper";
       this.eventLog1.EntryWritten += new System.Diagnostics.EntryWrittenEventHandler(this.eventLog1_EntryWritten);
       // 
-      // service1
+      // ATSnapperService
       // 
       this.ServiceName = "ATSnapper";
 
