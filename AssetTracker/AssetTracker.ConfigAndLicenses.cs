@@ -411,7 +411,7 @@ namespace AssetTracker
 		}
 		private void infoToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			AboutBox1 nBox = new AboutBox1(registeredTo);
+			AboutBox nBox = new AboutBox(registeredTo);
 			nBox.ShowDialog();
 		}	
 		

@@ -166,7 +166,7 @@ namespace AssetTracker.Tests
             Start();
             string label = null;
 
-            Answer(f => f is AboutBox1, f => { label = Controls(f).Single(c => c.Name == "labelRegisteredTo").Text; f.Close(); },
+            Answer(f => f is AboutBox, f => { label = Controls(f).Single(c => c.Name == "labelRegisteredTo").Text; f.Close(); },
                 () => Call("infoToolStripMenuItem_Click", null, EventArgs.Empty));
 
             Assert.Equal("Registered to: Unregistered", label);

@@ -6,9 +6,9 @@ namespace AssetTracker
     /// <summary>
     /// Shows the program name, its version and to whom it is registered.
     /// </summary>
-    public class AboutBox1 : Form
+    public class AboutBox : Form
     {
-        public AboutBox1(string registeredTo)
+        public AboutBox(string registeredTo)
         {
             InitializeComponent();
             this.labelVersion.Text = "Version " + AssetTracker.version;
@@ -52,7 +52,7 @@ namespace AssetTracker
             this.okButton.TabIndex = 0;
             this.okButton.Text = "OK";
             // 
-            // AboutBox1
+            // AboutBox
             // 
             this.AcceptButton = this.okButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -66,7 +66,7 @@ namespace AssetTracker
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "AboutBox1";
+            this.Name = "AboutBox";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "About AssetTracker";
