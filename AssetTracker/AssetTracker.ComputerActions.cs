@@ -356,8 +356,8 @@ namespace AssetTracker
                             // the desktop icon.
                             if (value == "Laptop" || value == "Notebook")
                             {
-                                TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
-                                foreach (TreeNode tn in laptop)
+                                TreeNode[] nodes = treeViewComputers.Nodes.Find(computer, true);
+                                foreach (TreeNode tn in nodes)
                                 {
                                     tn.ImageKey = "ic_laptop";
                                     tn.SelectedImageKey = "ic_laptop";
@@ -365,8 +365,8 @@ namespace AssetTracker
                             }
                             else
                             {
-                                TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
-                                foreach (TreeNode tn in laptop)
+                                TreeNode[] nodes = treeViewComputers.Nodes.Find(computer, true);
+                                foreach (TreeNode tn in nodes)
                                 {
                                     tn.ImageKey = "ic_computer";
                                     tn.SelectedImageKey = "ic_computer";
@@ -376,8 +376,8 @@ namespace AssetTracker
                         // An error line overrides the icon set above and greys the node background.
                         if (type == "SYSTEM.Error")
                         {
-                            TreeNode[] laptop = treeViewComputers.Nodes.Find(computer, true);
-                            foreach (TreeNode tn in laptop)
+                            TreeNode[] nodes = treeViewComputers.Nodes.Find(computer, true);
+                            foreach (TreeNode tn in nodes)
                             {
                                 tn.ImageKey = "ic_redX";
                                 tn.SelectedImageKey = "ic_redX";
@@ -440,33 +440,33 @@ namespace AssetTracker
             item.Selected = true;
             debugtextbox.Text += "\nClicked on name: " + detailedViewList.SelectedItems[0].Name;
             // Rows with an empty value, or already filled in by hand, can be edited; indented rows
-            // are sub-values and are stored under group.computer.item.
+            // are sub-values and are stored under computer.category.item.
             if (detailedViewList.SelectedItems[0].SubItems[1].Text == "" || detailedViewList.SelectedItems[0].Name == "wasCompleted")
                 if (detailedViewList.SelectedItems[0].IndentCount > 0)
                 {
-                    string group = treeViewComputers.SelectedNode.Parent.Name;
-                    string computer = treeViewComputers.SelectedNode.Name + "." + detailedViewList.SelectedItems[0].SubItems[0].Text;
+                    string computer = treeViewComputers.SelectedNode.Parent.Name;
+                    string type = treeViewComputers.SelectedNode.Name + "." + detailedViewList.SelectedItems[0].SubItems[0].Text;
                     string result = ShowInputBox(box, "Set data", "Set data", detailedViewList.SelectedItems[0].SubItems[1].Text);
                     // Any earlier entry is removed first because Hashtable.Add throws on a
                     // duplicate key.
-                    if (htCompleteData.ContainsKey(group + "." + computer))
-                        htCompleteData.Remove(group + "." + computer);
-                    htCompleteData.Add(group + "." + computer, result);
+                    if (htCompleteData.ContainsKey(computer + "." + type))
+                        htCompleteData.Remove(computer + "." + type);
+                    htCompleteData.Add(computer + "." + type, result);
                     detailedViewList.SelectedItems[0].Name = "wasCompleted";
                     detailedViewList.SelectedItems[0].SubItems[1].Text = result;
                     saveCompleteData();
                     return;
                 }
 
-            // A top-level row with empty text is filled in under the key group.computer.
+            // A top-level row with empty text is filled in under the key computer.category.
             if (detailedViewList.SelectedItems[0].Text == "" || detailedViewList.SelectedItems[0].Name == "wasCompleted")
             {
-                string group = treeViewComputers.SelectedNode.Parent.Name;
-                string computer = treeViewComputers.SelectedNode.Name;
+                string computer = treeViewComputers.SelectedNode.Parent.Name;
+                string type = treeViewComputers.SelectedNode.Name;
                 string result = ShowInputBox(box, "Set data", "Set data", "");
-                if (htCompleteData.ContainsKey(group + "." + computer))
-                    htCompleteData.Remove(group + "." + computer);
-                htCompleteData.Add(group + "." + computer, result);
+                if (htCompleteData.ContainsKey(computer + "." + type))
+                    htCompleteData.Remove(computer + "." + type);
+                htCompleteData.Add(computer + "." + type, result);
                 detailedViewList.SelectedItems[0].Name = "wasCompleted";
                 detailedViewList.SelectedItems[0].Text = result;
                 saveCompleteData();
@@ -526,10 +526,10 @@ namespace AssetTracker
             {
                 // The value is everything after the first ';', so it may contain ';'; a line with
                 // no ';' throws here.
-                string computer = line.Split(';')[0];
+                string key = line.Split(';')[0];
                 string data = line.Split(new char[] { ';' }, 2)[1];
                 // A duplicate key in the file throws, because Hashtable.Add does not overwrite.
-                htCompleteData.Add(computer, data);
+                htCompleteData.Add(key, data);
             }
             sr.Close();
         }
@@ -617,7 +617,7 @@ namespace AssetTracker
 
         private void enableRemoteDesktopNow()
         {
-            string hostname = treeViewComputers.SelectedNode.Name.ToString();
+            string hostname = treeViewComputers.SelectedNode.Name;
             try
             {
                 RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname);
@@ -636,7 +636,7 @@ namespace AssetTracker
 
         private void showTasksToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string hostname = treeViewComputers.SelectedNode.Name.ToString();
+            string hostname = treeViewComputers.SelectedNode.Name;
             ProcessExplorer pe = new ProcessExplorer(hostname);
             pe.Show();
         }
@@ -655,7 +655,7 @@ namespace AssetTracker
             // registry.
             if (result == "" || result == null)
                 return;
-            string hostname = treeViewComputers.SelectedNode.Name.ToString();
+            string hostname = treeViewComputers.SelectedNode.Name;
             try
             {
                 RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, hostname);
@@ -673,7 +673,7 @@ namespace AssetTracker
 
         private void getOwnerName()
         {
-            string hostname = treeViewComputers.SelectedNode.Name.ToString();
+            string hostname = treeViewComputers.SelectedNode.Name;
             // Waits for the box to show, or ShowInputBox's default text overwrites a quick answer.
             while (!box.Visible)
                 Thread.Sleep(50);

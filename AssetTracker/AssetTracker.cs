@@ -114,7 +114,7 @@ namespace AssetTracker
         public bool breakSearch = false;
 
         public string registeredTo = "Unregistered";
-        public ushort lastInput = (ushort)0;
+        public ushort lastInput = 0;
         public bool registered = false;
         public bool manualUpdateWarnOnlyOnce = false;
 
@@ -486,8 +486,8 @@ namespace AssetTracker
 
             // Everything after this point, including the update check and the first-start dialogs,
             // is not counted in the logged time.
-            int ended = Environment.TickCount - started;
-            debugtextbox.Text += "\nLoadingTime TOTAL: " + ended.ToString();
+            int elapsed = Environment.TickCount - started;
+            debugtextbox.Text += "\nLoadingTime TOTAL: " + elapsed.ToString();
             if (checkForUpdates)
             {
                 PerformStepSplashscreen("Checking for updates");
@@ -586,10 +586,10 @@ namespace AssetTracker
 
             // EXPANDEDGROUPS is a comma-separated list of top-level node keys. Empty entries, such
             // as the one from a trailing comma, and names of groups that are gone are skipped.
-            foreach (string computer in EXPANDEDGROUPS.Split(','))
+            foreach (string group in EXPANDEDGROUPS.Split(','))
             {
-                if (computer != "" && treeViewComputers.Nodes.ContainsKey(computer))
-                    treeViewComputers.Nodes[computer].Expand();
+                if (group != "" && treeViewComputers.Nodes.ContainsKey(group))
+                    treeViewComputers.Nodes[group].Expand();
             }
 
             this.CreateGraphics().Dispose();
