@@ -29,8 +29,8 @@ namespace AssetTracker
             listViewSummary.Groups.Add(new ListViewGroup("Operating systems", "Operating systems"));
             Hashtable htOperatingSystems = new Hashtable();
             string line = "";
-            System.IO.StreamReader srCfg = new StreamReader(file_osversions);
-            while ((line = srCfg.ReadLine()) != null)
+            System.IO.StreamReader srOsVersions = new StreamReader(file_osversions);
+            while ((line = srOsVersions.ReadLine()) != null)
             {
                 // Each line of the OS list file becomes a counter starting at 0 and a row in the
                 // "Operating systems" group. A duplicate line makes Hashtable.Add throw, which
@@ -41,15 +41,13 @@ namespace AssetTracker
                 item.Name = line;
                 item.Group = listViewSummary.Groups["Operating systems"];
             }
-            srCfg.Close();
+            srOsVersions.Close();
             // "Other" collects every OS value that is not in the list file. It has to exist before
             // the loop, because unknown values are added to it there.
             htOperatingSystems.Add("Other", 0);
             listViewSummary.Groups.Add(new ListViewGroup("Other", "Other"));
             DirectoryInfo di = new DirectoryInfo(pathToDatFiles);
             Regex rxAssetTrackerData = new Regex(@"<+(?<type>[^@]+)>+(?<value>.*)<+");
-            Regex rxAssetTrackerLabel = new Regex(@"<+(?<type>[^@]+)>+(?<value>.+)<+");
-            int computersCount = colComputers.Count;
 
             foreach (string computer in colComputers)
             {
@@ -70,7 +68,7 @@ namespace AssetTracker
                             current++;
                         }
                         // check if Laptop
-                        string match = "";
+                        string systemType = "";
                         while ((line = sr.ReadLine()) != null)
                         {
                             Match m = rxAssetTrackerData.Match(line);
@@ -78,7 +76,7 @@ namespace AssetTracker
                             string value = m.Groups["value"].Value;
                             if (type == "SYSTEM.Type")
                             {
-                                match = value;
+                                systemType = value;
                             }
 
                             // Every SYSTEM.Error line adds one, so the "With errors" figure counts
@@ -113,7 +111,7 @@ namespace AssetTracker
                                 item.Name = computer;
                                 item.SubItems.Add("");
                                 item.Group = listViewSummary.Groups[value];
-                                if (match == "Notebook" || match == "Laptop")
+                                if (systemType == "Notebook" || systemType == "Laptop")
                                 {
                                     item.ImageKey = "ic_laptop";
                                 }
@@ -243,29 +241,28 @@ namespace AssetTracker
                 detailedViewList.Items.Clear();
                 int counter = 0;
                 int firstpass = 0;
-                ArrayList columns = new ArrayList();
                 Hashtable htMS = new Hashtable();
                 while ((line = sr.ReadLine()) != null)
                 {
                     Match m = rxAssetTrackerData.Match(line);
-                    string group = m.Groups["type"].Value;
+                    string type = m.Groups["type"].Value;
                     string value = m.Groups["value"].Value;
-                    string[] temp = group.Split('.');
+                    string[] typeParts = type.Split('.');
                     // Lines whose section is a target of htSoftwareMapping have their values
                     // saved, decoded where possible, so SOFTWARE rows can show them. The first
                     // non-empty line of a section is kept.
-                    if (htSoftwareMapping.ContainsValue(temp[0]) && value != "" && !htMS.ContainsKey(temp[0]))
+                    if (htSoftwareMapping.ContainsValue(typeParts[0]) && value != "" && !htMS.ContainsKey(typeParts[0]))
                     {
                         try
                         {
-                            htMS.Add(temp[0],InternalConverters.DecodeMSKey(value));
+                            htMS.Add(typeParts[0],InternalConverters.DecodeMSKey(value));
                         }
                         catch
                         {
-                            htMS.Add(temp[0], value);
+                            htMS.Add(typeParts[0], value);
                         }
                     }
-                    if (strCurSelection == temp[0])
+                    if (strCurSelection == typeParts[0])
                     {
                         bool wasCompleted = false;
                         counter++;
@@ -274,7 +271,7 @@ namespace AssetTracker
                         // A type without a dot is a heading row: the value is shown as the text
                         // and the second column stays empty. A dotted type is an indented field
                         // named by the part after the dot.
-                        if (temp.Length == 1)
+                        if (typeParts.Length == 1)
                         {
                             text = value;
                             value = "";
@@ -282,7 +279,7 @@ namespace AssetTracker
                         }
                         else
                         {
-                            text = temp[1];
+                            text = typeParts[1];
                             indent = 1;
                         }
                         // special formatting
@@ -300,14 +297,14 @@ namespace AssetTracker
                             value = InternalConverters.countryCode2Name(value);
                         }
                         // text formatting
-                        if (temp[0] == ("SOFTWARE") && firstpass == 0)
+                        if (typeParts[0] == ("SOFTWARE") && firstpass == 0)
                         {
                             detailedViewList.Clear();
                             detailedViewList.Columns.Add("Software", 320);
                             detailedViewList.Columns.Add("License/Key", 300);
                             firstpass = 1;
                         }
-                        if (temp[0] != ("SOFTWARE") && firstpass == 0)
+                        if (typeParts[0] != ("SOFTWARE") && firstpass == 0)
                         {
                             detailedViewList.Clear();
                             detailedViewList.Columns.Add("Type", 320);
@@ -315,7 +312,7 @@ namespace AssetTracker
                             firstpass = 1;
                         }
 
-                        if (temp[0] == "SOFTWARE")
+                        if (typeParts[0] == "SOFTWARE")
                         {
                             // A SOFTWARE row shows the key saved from the mapped section, or an
                             // empty string. That only works if the mapped section comes earlier in
@@ -334,32 +331,32 @@ namespace AssetTracker
                         // replaces the file value. For a heading row it replaces the text instead.
                         // The item's Name is set to "wasCompleted" to mark it, which replaces the
                         // key given to Add.
-                        if (htCompleteData.ContainsKey(treeViewComputers.SelectedNode.Parent.Name + "." + group))
+                        if (htCompleteData.ContainsKey(treeViewComputers.SelectedNode.Parent.Name + "." + type))
                         {
                             wasCompleted = true;
-                            if (temp.Length > 1)
+                            if (typeParts.Length > 1)
                             {
-                                value = htCompleteData[treeViewComputers.SelectedNode.Parent.Name + "." + group].ToString();
+                                value = htCompleteData[treeViewComputers.SelectedNode.Parent.Name + "." + type].ToString();
                             }
                             else
                             {
-                                text = htCompleteData[treeViewComputers.SelectedNode.Parent.Name + "." + group].ToString();
+                                text = htCompleteData[treeViewComputers.SelectedNode.Parent.Name + "." + type].ToString();
                             }
                         }
                         ListViewItem lviT = new ListViewItem();
                         // The icon is chosen by the full type, then by the text, then by the
                         // section name.
-                        if (iconsList.Images.ContainsKey("ic_" + group))
+                        if (iconsList.Images.ContainsKey("ic_" + type))
                         {
-                            lviT = detailedViewList.Items.Add(group + counter, text, "ic_" + group);
+                            lviT = detailedViewList.Items.Add(type + counter, text, "ic_" + type);
                         }
                         else if (iconsList.Images.ContainsKey("ic_" + text))
                         {
-                            lviT = detailedViewList.Items.Add(group + counter, text, "ic_" + text);
+                            lviT = detailedViewList.Items.Add(type + counter, text, "ic_" + text);
                         }
                         else
                         {
-                            lviT = detailedViewList.Items.Add(group + counter, text, "ic_" + temp[0]);
+                            lviT = detailedViewList.Items.Add(type + counter, text, "ic_" + typeParts[0]);
                         }
                         if (wasCompleted)
                         {
@@ -462,7 +459,7 @@ namespace AssetTracker
             treeViewComputers.BeginUpdate();
             // List all computers in data folder
             DirectoryInfo di = new DirectoryInfo(pathToDatFiles);
-            string[] main = { "SYSTEM", "System", "MOBO", "Motherboard", 
+            string[] categories = { "SYSTEM", "System", "MOBO", "Motherboard", 
                                       "CPU", "CPU", "MEM", "Memory",
                                       "HD", "Harddisks", "CD", "CD-Drives", 
                                       "DISPLAY", "Display adapters", "USB", "USB adapters",
@@ -546,18 +543,18 @@ namespace AssetTracker
                 foreach (TreeNode tnc in tn.Nodes)
                 {
                     // Every computer node under every top-level node gets one child per category.
-                    // main holds pairs: the key, then the display text.
-                    for (int x = 0; x < main.Length; x = x + 2)
+                    // categories holds pairs: the key, then the display text.
+                    for (int x = 0; x < categories.Length; x = x + 2)
                     {
-                        tnc.Nodes.Add(main[x], main[x + 1]);
-                        tnc.Nodes[main[x]].ImageKey = "ic_" + main[x];
-                        tnc.Nodes[main[x]].SelectedImageKey = "ic_" + main[x];
+                        tnc.Nodes.Add(categories[x], categories[x + 1]);
+                        tnc.Nodes[categories[x]].ImageKey = "ic_" + categories[x];
+                        tnc.Nodes[categories[x]].SelectedImageKey = "ic_" + categories[x];
                     }
                 }
             }
             // The title node is inserted at index 0 last, so the loop above does not give it
             // category children. Other code treats Nodes[0] as this title node.
-            treeViewComputers.Nodes.Insert(0, "Main Folder", "AssetTracker v1.26");
+            treeViewComputers.Nodes.Insert(0, "Main Folder", "AssetTracker v" + version);
             treeViewComputers.Nodes[0].ImageKey = "title";
             treeViewComputers.Nodes[0].SelectedImageKey = "title";
             treeViewComputers.EndUpdate();
@@ -581,9 +578,8 @@ namespace AssetTracker
                             // The node is taken out and put back one place further on, which swaps
                             // it with its right neighbour. Only the direct children of top-level
                             // nodes are sorted; deeper levels are left as they are.
-                            TreeNode tmp = cur;
                             cur.Remove();
-                            tn.Nodes.Insert(x + 1, tmp);
+                            tn.Nodes.Insert(x + 1, cur);
                         }
                     }
                 }
@@ -681,8 +677,7 @@ namespace AssetTracker
                 }
             }
             srCfg.Close();
-            Regex rxDataLabel = new Regex(@"<+(?<type>[^@]+)>+(?<value>.+)<+");
-            ListViewItem[] lviOverview = new ListViewItem[(int)(colComputers.Count)];
+            ListViewItem[] lviOverview = new ListViewItem[colComputers.Count];
             int itemCount = 0;
             foreach (string computerName in colComputers)
             {
@@ -763,7 +758,6 @@ namespace AssetTracker
                     {
                         debugtextbox.Text += "\nError in OverviewList: " + ex.Message + computerName;
                     }
-                    ICollection theCollection = htValues.Keys;
 
                     string label;
                     if (htComputerLabels.ContainsKey(computerName))
@@ -778,7 +772,7 @@ namespace AssetTracker
                     lviOverview[itemCount] = new ListViewItem();
                     lviOverview[itemCount].Name = computerName;
                     lviOverview[itemCount].Text = label;
-                    foreach (string s in theCollection)
+                    foreach (string s in htValues.Keys)
                     {
                         // The row is padded with empty cells for every column, once per key. This
                         // adds more cells than there are columns, but the extra ones are never
@@ -792,10 +786,10 @@ namespace AssetTracker
                         {
                             cleanedvalue = cleanedvalue + " (" + Convert.ToString((int)htCount[s] + 1) + "x)";
                         }
-                        int key = listViewOverview.Columns.IndexOfKey(s);
-                        if (key != -1)
+                        int columnIndex = listViewOverview.Columns.IndexOfKey(s);
+                        if (columnIndex != -1)
                         {
-                            lviOverview[itemCount].SubItems[key].Text = cleanedvalue;
+                            lviOverview[itemCount].SubItems[columnIndex].Text = cleanedvalue;
                         }
                     }
                     listViewOverview.Items.Add(lviOverview[itemCount]);
