@@ -49,7 +49,6 @@ namespace AssetTracker
 				// give an empty group, so the last category found stays in force for the lines
 				// that follow.
 				Regex r = new Regex(@"[[]+(?<category>.*)[]]+");
-				Regex q = new Regex(@".*=+.*");
 				string strBuffer = "";
 
 				while ((line = readFile.ReadLine()) != null)
@@ -76,10 +75,9 @@ namespace AssetTracker
 							// The comma-separated default
 							// "HD.PartitionSize,USER.NetworkDrive,OS.LastBootUpTime" gives three
 							// entries that snapshots will ignore.
-							string[] strBuffer1 = value.Split(',');
-							foreach (string strBuffer2 in strBuffer1)
+							foreach (string entry in value.Split(','))
 							{
-								ignoreThoseEntriesForSnaps.Add(strBuffer2);
+								ignoreThoseEntriesForSnaps.Add(entry);
 							}
 						}
 						if (category=="Common")
@@ -87,10 +85,9 @@ namespace AssetTracker
 							if (type=="ASSETDIRECTORY")
 							{
 								
-								string test = Environment.GetEnvironmentVariable("ProgramFiles");
 								// The replace is case-sensitive, so only the exact token
 								// %PROGRAMFILES% is expanded to the environment value.
-								value= Regex.Replace(value,"%PROGRAMFILES%",test);			
+								value= Regex.Replace(value,"%PROGRAMFILES%",Environment.GetEnvironmentVariable("ProgramFiles"));			
 								folderBrowserAssetDir.SelectedPath = value;
 								// The path is wrapped in quotes so that a path with spaces stays a
 								// single token when it is passed on.
@@ -100,8 +97,7 @@ namespace AssetTracker
 							{
 
 								// Log all Snapshots
-								string test = Environment.GetEnvironmentVariable("ProgramFiles");
-								value = Regex.Replace(value,"%PROGRAMFILES%",test);
+								value = Regex.Replace(value,"%PROGRAMFILES%",Environment.GetEnvironmentVariable("ProgramFiles"));
 								folderBrowserSnapshotDir.SelectedPath = value;							
 							}
 							if (type=="WINDOWSTATE")
@@ -272,8 +268,8 @@ namespace AssetTracker
 				// Set Ballontips
 				if (ballonTips)
 				{
-				RegistryKey AdvancedRegistryValue3 = Registry.CurrentUser.OpenSubKey (@"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\",true);
-				AdvancedRegistryValue3.SetValue ("EnableBalloonTips", 1, RegistryValueKind.DWord);
+				RegistryKey explorerAdvancedKey = Registry.CurrentUser.OpenSubKey (@"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\",true);
+				explorerAdvancedKey.SetValue ("EnableBalloonTips", 1, RegistryValueKind.DWord);
 				}
 
 				// Create .dat-Files (if not exist)
@@ -436,8 +432,6 @@ namespace AssetTracker
 		// Matches lines of the form "<type>value<". The type is split on '.': the first part is
 		// the category and the second part is the entry name.
 		Regex r = new Regex(@"<+(?<type>[^@]+)>+(?<value>.+)<+");
-		Regex rKB = new Regex(@"KB+[0-9]+");
-		string tmpComputerName;
 		foreach (string filename in colComputers)
 		{
 			currcomputer = currcomputer+1;
@@ -450,9 +444,8 @@ namespace AssetTracker
 				// A file that is missing or unreadable throws into the catch below. That computer
 				// is logged, its file closed, and the loop moves on to the next one.
 				readFile = new StreamReader(pathToDatFiles + @"\"+filename+".AT");
-				Hashtable hashTable = new Hashtable();
+				Hashtable htDecodedKeys = new Hashtable();
 				
-				string line;
 				string strLicenseEntry = "";
 				bool skip = false;
 				string[] licenseLines = readFile.ReadToEnd().Split('\n');
@@ -466,17 +459,17 @@ namespace AssetTracker
 
 					// Decrypt MS-Keys (So that they are easier to assign software entries); the
 					// first line of a section is kept.
-					if (htSoftwareMapping.ContainsValue(strSplits[0]) && !hashTable.ContainsKey(strSplits[0]))
+					if (htSoftwareMapping.ContainsValue(strSplits[0]) && !htDecodedKeys.ContainsKey(strSplits[0]))
 					{
 						try
 						{
-							hashTable.Add(strSplits[0],InternalConverters.DecodeMSKey(value));	
+							htDecodedKeys.Add(strSplits[0],InternalConverters.DecodeMSKey(value));	
 						}
 						catch
 						{
 							// If a key cannot be decoded, the raw value is kept so the entry still
 							// gets a suffix.
-							hashTable.Add(strSplits[0],value);	
+							htDecodedKeys.Add(strSplits[0],value);	
 						}
 					}
 					
@@ -498,7 +491,7 @@ namespace AssetTracker
 							// A mapped product gets its key appended. For example, "Microsoft
 							// Office XP Professional" becomes "Microsoft Office XP Professional
 							// (decoded key)", which separates installs by key.
-							strLicenseEntry = strLicenseEntry+" ("+hashTable[htSoftwareMapping[strLicenseEntry]]+")";
+							strLicenseEntry = strLicenseEntry+" ("+htDecodedKeys[htSoftwareMapping[strLicenseEntry]]+")";
 						}
 
 						skip = false;
@@ -729,11 +722,11 @@ namespace AssetTracker
 		private void ShowComputers_Click(object sender, System.EventArgs e)
 		{
 			listViewLicensesOnComputer.Clear();
-			string strClicked = (string)colSoftwareListNames[licenseViewList.SelectedItems[0].SubItems[0].Text];
-			if (strClicked == null) {
+			string computerList = (string)colSoftwareListNames[licenseViewList.SelectedItems[0].SubItems[0].Text];
+			if (computerList == null) {
 				return; 
 			}
-			string[] computersWithSoftware = strClicked.Split('|');	
+			string[] computersWithSoftware = computerList.Split('|');	
 			foreach (string computerName in computersWithSoftware)
 			{
 				// Stored names keep their extension, so only the part before the first '.' is
@@ -748,11 +741,11 @@ namespace AssetTracker
 		private void ShowComputersFreeware_Click(object sender, System.EventArgs e)
 		{
 			listViewLicensesOnComputer.Clear();
-			string strClicked = (string)colSoftwareListNames[listViewLicenseGood.SelectedItems[0].SubItems[0].Text];
-			if (strClicked == null) {
+			string computerList = (string)colSoftwareListNames[listViewLicenseGood.SelectedItems[0].SubItems[0].Text];
+			if (computerList == null) {
 				return; 
 			}
-			string[] computersWithSoftware = strClicked.Split('|');
+			string[] computersWithSoftware = computerList.Split('|');
 			foreach (string computerName in computersWithSoftware)
 			{
 				string[] parts = computerName.Split('.');
@@ -890,22 +883,21 @@ namespace AssetTracker
 		private void createSnapshotToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;	
-			DateTime dtDate = System.DateTime.Now;
 			// The folder name is later split on '.' into year, month and day. Any other folder
 			// format aborts snapshot creation.
-			string strDate = dtDate.ToString("yyyy.MM.dd");
+			string strDate = System.DateTime.Now.ToString("yyyy.MM.dd");
 			DirectoryInfo diSnapshotDir = new DirectoryInfo(folderBrowserSnapshotDir.SelectedPath);										
 			string strTodayDir = folderBrowserSnapshotDir.SelectedPath +"\\" +strDate;
 
-			DialogResult blub = DialogResult.None;
+			DialogResult overwriteAnswer = DialogResult.None;
 			bool proceed = true;
 			if (Directory.Exists(strTodayDir))
 			{
 				proceed = false;
-				blub = MessageBox.Show("Snapshot for today already exists. Do you want to overwrite?", "Confirm Snapshot Overwrite " + strDate, 
+				overwriteAnswer = MessageBox.Show("Snapshot for today already exists. Do you want to overwrite?", "Confirm Snapshot Overwrite " + strDate, 
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
-			if (blub == DialogResult.Yes)
+			if (overwriteAnswer == DialogResult.Yes)
 			{
 				try
 				{
@@ -935,10 +927,7 @@ namespace AssetTracker
 				Directory.CreateDirectory(strTodayDir);
 				DirectoryInfo diAssetDir = new DirectoryInfo(folderBrowserAssetDir.SelectedPath);
 				showProgressBar();
-				ArrayList lastSnapshots = new ArrayList();
-				int counter = diAssetDir.GetFiles("*.AT").Length;	
-
-				pb.progressBar1.Maximum = counter;
+				pb.progressBar1.Maximum = diAssetDir.GetFiles("*.AT").Length;
 				pb.progressBar1.Step = 1;
 				pb.Text = "Updating Snapshots...";
 				foreach (FileInfo fiATFile in diAssetDir.GetFiles("*.AT"))
