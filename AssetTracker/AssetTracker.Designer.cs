@@ -743,7 +743,7 @@ namespace AssetTracker
             this.buttonSearch2.TabIndex = 4;
             this.buttonSearch2.Text = "Search";
             this.buttonSearch2.UseVisualStyleBackColor = true;
-            this.buttonSearch2.Click += new System.EventHandler(this.buttonSearch_Click);
+            this.buttonSearch2.Click += new System.EventHandler(this.buttonSearch2_Click);
             // 
             // label3
             // 

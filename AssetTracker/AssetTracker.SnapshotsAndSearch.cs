@@ -24,9 +24,9 @@ namespace AssetTracker
         /// <param name="tv">TreeView (TreeViewSnapshots)</param>
         /// <param name="key">Name of node</param>
         /// <param name="imagekey">Icon for tree node</param>
-        private void AddRootNode(TreeView tv, string tn, string key, string imagekey)
+        private void AddRootNode(TreeView tv, string key, string text, string imagekey)
         {
-            TreeNode tn1 = tv.Nodes.Add(tn, key);
+            TreeNode tn1 = tv.Nodes.Add(key, text);
             tn1.ImageKey = imagekey;
             tn1.SelectedImageKey = imagekey;
         }
@@ -38,9 +38,9 @@ namespace AssetTracker
         /// <param name="tnparent">Parent node name</param>
         /// <param name="key">Name of the new node</param>
         /// <param name="imagekey">Icon for the new node</param>
-        private void AddChildNode(TreeView tv, string tnparent, string tn, string key, string imagekey)
+        private void AddChildNode(TreeView tv, string tnparent, string key, string text, string imagekey)
         {
-            TreeNode tn1 = tv.Nodes[tnparent].Nodes.Add(tn, key);
+            TreeNode tn1 = tv.Nodes[tnparent].Nodes.Add(key, text);
             tn1.ImageKey = imagekey;
             tn1.SelectedImageKey = imagekey;
         }
@@ -60,21 +60,20 @@ namespace AssetTracker
             DirectoryInfo dirInfo = new DirectoryInfo(folderBrowserSnapshotDir.SelectedPath);
 
             MethodTreeViewTreeNode addRootNode = this.AddRootNode;
-            this.Invoke(addRootNode, (object)treeViewSnapshots, "mainComputer", " Snapshots", "title");
+            this.Invoke(addRootNode, treeViewSnapshots, "mainComputer", " Snapshots", "title");
             int count = 0;
-            foreach (string str in colComputers)
+            foreach (string computer in colComputers)
             {
-                string str2 = "";
-                if (htComputerLabels.ContainsKey(str))
+                string label = "";
+                if (htComputerLabels.ContainsKey(computer))
                 {
-                    str2 = (string)htComputerLabels[str];
+                    label = (string)htComputerLabels[computer];
                 }
                 else
                 {
-                    str2 = str;
+                    label = computer;
                 }
-                MethodTreeViewTreeNode tn = this.AddRootNode;
-                this.Invoke(tn, (object)treeViewSnapshots, str, str2, "ic_snapshot");
+                this.Invoke(addRootNode, treeViewSnapshots, computer, label, "ic_snapshot");
             }
             treeViewSnapshots.EndUpdate();
             treeViewSnapshots.Update();
@@ -92,7 +91,7 @@ namespace AssetTracker
                     if (colComputers.Contains(assetid))
                     {
                         MethodTreeNodeTreeNode addChildNode = this.AddChildNode;
-                        this.Invoke(addChildNode, (object)treeViewSnapshots, assetid, (object)(dirInfo2.Name + "&" + assetid), dir.Name, "ic_snapshot");
+                        this.Invoke(addChildNode, treeViewSnapshots, assetid, dirInfo2.Name + "&" + assetid, dir.Name, "ic_snapshot");
                     }
                     else
                     {
@@ -160,10 +159,10 @@ namespace AssetTracker
                 Hashtable prevHT = new Hashtable();
                 currentFile = folderBrowserAssetDir.SelectedPath + "\\" + split[1] + ".AT";
 
-                // prev stays true only when the selected snapshot has no earlier sibling; it is
+                // noEarlierSnapshot stays true only when the selected snapshot has no earlier sibling; it is
                 // then compared with itself, and prevHT is cleared further down so every value
                 // shows as added.
-                bool prev = true;
+                bool noEarlierSnapshot = true;
 
                 string prevNode = "";
                 // Siblings are in the order left by treeViewSnapshots.Sort(), so PrevNode is the
@@ -171,7 +170,7 @@ namespace AssetTracker
                 if (treeViewSnapshots.SelectedNode.PrevNode != null)
                 {
                     prevNode = treeViewSnapshots.SelectedNode.PrevNode.Name;
-                    prev = false;
+                    noEarlierSnapshot = false;
                 }
                 else
                 {
@@ -219,7 +218,7 @@ namespace AssetTracker
 
                 // With no earlier snapshot, the "-" pass found nothing (a file compared to
                 // itself), and clearing prevHT makes every current value appear as "+".
-                if (prev)
+                if (noEarlierSnapshot)
                     prevHT.Clear();
 
                 foreach (DictionaryEntry de in currHT)
@@ -319,11 +318,11 @@ namespace AssetTracker
                 string[] readAllLines = new string[100];
                 Regex categoryRe = new Regex(@"[[]+(?<category>.*)[]]+");
                 int done = 0;
-                int restOfTheLines = 0;
+                int lineCount = 0;
                 while ((currentLine = file.ReadLine()) != null)
                 {
-                    readAllLines[restOfTheLines] = currentLine;
-                    restOfTheLines++;
+                    readAllLines[lineCount] = currentLine;
+                    lineCount++;
                 }
                 file.Close();
                 bool replaced = false;
@@ -334,7 +333,7 @@ namespace AssetTracker
                 for (; done <= readAllLines.Length - 1; done++)
                 {
                     if (readAllLines[done] == null) break;
-                    string[] checkEqual = readAllLines[done].Split('=');
+                    string[] keyAndValue = readAllLines[done].Split('=');
                     Match currentCategoryMatch = categoryRe.Match(readAllLines[done]);
                     currentCategory = currentCategoryMatch.Groups["category"].Value;
                     // tempCategory remembers the last [section] header seen, so each key=value
@@ -346,7 +345,7 @@ namespace AssetTracker
                     if (Regex.IsMatch(readAllLines[done], @".*=+.*") &&
                         tempCategory == category)
                     {
-                        if (checkEqual[0] == what)
+                        if (keyAndValue[0] == what)
                         {
                             readAllLines[done] = what + "=" + value;
                             replaced = true;
@@ -360,7 +359,7 @@ namespace AssetTracker
                     }
                 }
 
-                // When the section is missing, its header is put in slot restOfTheLines + 1, one
+                // When the section is missing, its header is put in slot lineCount + 1, one
                 // slot after the end, leaving a null gap that the writer skips. The write loop
                 // then adds the option under the new header.
                 if (!categoryFound)
@@ -372,7 +371,7 @@ namespace AssetTracker
                     sw1.WriteLine("[" + category + "]");
                     sw1.Close();
                     fs.Close();
-                    readAllLines[restOfTheLines + 1] = "[" + category + "]";
+                    readAllLines[lineCount + 1] = "[" + category + "]";
                 }
 
                 FileStream fs2 = new FileStream(file_config, System.IO.FileMode.Create);
@@ -423,17 +422,17 @@ namespace AssetTracker
             while ((currentLine = file.ReadLine()) != null)
             {
                 // A key that sits above any [section] header belongs to the empty category.
-                string[] checkEqual = currentLine.Split('=');
+                string[] keyAndValue = currentLine.Split('=');
                 Match currentCategoryMatch = categoryRe.Match(currentLine);
                 currentCategory = currentCategoryMatch.Groups["category"].Value;
                 if (currentCategory != "")
                     tempCategory = currentCategory;
                 if (Regex.IsMatch(currentLine, @".*=+.*") &&
                     tempCategory == category &&
-                    checkEqual[0] == what)
+                    keyAndValue[0] == what)
                 {
                     file.Close();
-                    return checkEqual[1];
+                    return keyAndValue[1];
                 }
             }
             file.Close();
@@ -520,23 +519,23 @@ namespace AssetTracker
             if (!File.Exists(file2))
                 return false;
             string currentLine = "";
-            ArrayList reads = new ArrayList();
-            ArrayList readsAll = new ArrayList();
+            ArrayList file1Lines = new ArrayList();
+            ArrayList file2Lines = new ArrayList();
             StreamReader sr = new StreamReader(file1);
             while ((currentLine = sr.ReadLine()) != null)
             {
-                reads.Add(currentLine);
+                file1Lines.Add(currentLine);
             }
             sr.Close();
             sr = new StreamReader(file2);
             while ((currentLine = sr.ReadLine()) != null)
             {
-                readsAll.Add(currentLine);
+                file2Lines.Add(currentLine);
             }
             sr.Close();
-            foreach (string st in readsAll)
+            foreach (string st in file2Lines)
             {
-                if (!reads.Contains(st))
+                if (!file1Lines.Contains(st))
                 {
                     bool ignore = false;
                     foreach (string ign in ignoreThoseEntriesForSnaps)
@@ -580,7 +579,6 @@ namespace AssetTracker
                 try
                 {
                     StreamReader fileReader = new StreamReader(pathToDatFiles + "\\" + currentFile.Name);
-                    string[] splited = currentFile.Name.Split(new char[] { '.' });
                     string currentLine = "";
                     while ((currentLine = fileReader.ReadLine()) != null)
                     {
@@ -626,9 +624,9 @@ namespace AssetTracker
         }
 
         /// <summary>
-        /// buttonSearch_Click - Event for search button
+        /// buttonSearch2_Click - Event for search button
         /// </summary>
-        public void buttonSearch_Click(object sender, EventArgs e)
+        public void buttonSearch2_Click(object sender, EventArgs e)
         {
             tabControlRight.SelectedIndex = 5;
             listViewSearchResults.Items.Clear();
@@ -669,7 +667,7 @@ namespace AssetTracker
                 pb.description.Text = "Crawling...";
                 listViewSearchResults.BeginUpdate();
             });
-            int lastPoint = 0;
+            int shownCount = 0;
             foreach (FileInfo currentFile in dirInfo.GetFiles("*.AT"))
             {
                 if (breakSearch)
@@ -708,10 +706,10 @@ namespace AssetTracker
                         }
                         // The progress label is redrawn only when the hit count has changed, not
                         // on every line.
-                        if (lastPoint != count)
+                        if (shownCount != count)
                         {
                             BeginInvoke((MethodInvoker)delegate { pb.description.Text = count + " items found"; pb.description.Update(); });
-                            lastPoint = count;
+                            shownCount = count;
                         }
                     }
                     fileReader.Close();
@@ -772,7 +770,7 @@ namespace AssetTracker
             if (e.KeyChar == (char)13)
             {
                 tabControlLeft.SelectedIndex = 2;
-                buttonSearch_Click(null, null);
+                buttonSearch2_Click(null, null);
             }
         }
         private void textBoxSearchTitle_MouseClick(object sender, MouseEventArgs e)
@@ -835,11 +833,11 @@ namespace AssetTracker
                     string[] readAllLines = new string[File.ReadAllLines(file_groups).Length];
                     string currentLine = "";
                     StreamReader file = new StreamReader(file_groups);
-                    int restOfTheLines = 0;
+                    int lineCount = 0;
                     while ((currentLine = file.ReadLine()) != null)
                     {
-                        readAllLines[restOfTheLines] = currentLine;
-                        restOfTheLines++;
+                        readAllLines[lineCount] = currentLine;
+                        lineCount++;
                     }
                     file.Close();
                     Regex categoryRe = new Regex(@"[[]+(?<group>.*)[]]+");

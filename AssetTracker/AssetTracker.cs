@@ -30,8 +30,8 @@ namespace AssetTracker
         Thread autoupdate_Thread;
         Thread search_Thread;
         InputBox box = new InputBox();
-        delegate void MethodTreeViewTreeNode(TreeView tv, string tn, string key, string imagekey);
-        delegate void MethodTreeNodeTreeNode(TreeView tv, string tnparent, string tn, string key, string imagekey);
+        delegate void MethodTreeViewTreeNode(TreeView tv, string key, string text, string imagekey);
+        delegate void MethodTreeNodeTreeNode(TreeView tv, string tnparent, string key, string text, string imagekey);
         delegate void MethodSortSnapshots();
         public string file_license;
         public string file_groups;
