@@ -132,8 +132,7 @@ namespace AssetTracker
 			{
 				foreach (ListViewItem item1 in listViewOverview.SelectedItems)
 				{
-					string name = item1.Name;
-					TreeNode[] matches = treeViewComputers.Nodes.Find(name, true);
+					TreeNode[] matches = treeViewComputers.Nodes.Find(item1.Name, true);
 					foreach (TreeNode node in matches)
 					{
 						if (sender.ToString() == "Remove")
@@ -237,8 +236,8 @@ namespace AssetTracker
 			// membership.
 			if (oldNode.Parent.Name == "All")
 			{
-				TreeNode[] k = treeViewComputers.Nodes.Find(oldNode.Name, true);
-				foreach (TreeNode node in k)
+				TreeNode[] sameNamedNodes = treeViewComputers.Nodes.Find(oldNode.Name, true);
+				foreach (TreeNode node in sameNamedNodes)
 				{
 					if (node.Parent.Name != "All")
 					{
@@ -289,8 +288,8 @@ namespace AssetTracker
 					}
 					// A non-header line gives an empty capture, so it can only match an empty
 					// target name.
-					Match tt = r1.Match(groupsAndComputers_cache[j]);
-					grp = tt.Groups["group"].Value;
+					Match headerMatch = r1.Match(groupsAndComputers_cache[j]);
+					grp = headerMatch.Groups["group"].Value;
 					if (grp == toGroup)
 					{
 						// Only the first header with the target name gets the computer, even if
@@ -356,16 +355,16 @@ namespace AssetTracker
 					string key = e.Node.Name;
 					if (htComputerLabels.ContainsKey(key))
 					{
-						htComputerLabels[key] = e.Label.ToString();
+						htComputerLabels[key] = e.Label;
 					}
 					else
 					{
-						htComputerLabels.Add(key, e.Label.ToString());
+						htComputerLabels.Add(key, e.Label);
 					}
 					StreamWriter sw = new StreamWriter(file_label);
-					foreach (DictionaryEntry neu in htComputerLabels)
+					foreach (DictionaryEntry entry in htComputerLabels)
 					{
-						sw.WriteLine(neu.Key + ";" + neu.Value);
+						sw.WriteLine(entry.Key + ";" + entry.Value);
 					}
 					sw.Close();
 					getComputerLabels();
@@ -376,18 +375,18 @@ namespace AssetTracker
 				//we are editing a node, not a computer
 				if (e.Node.Name == "newgroupkey")
 				{
-					// The new node is renamed before the search so that it counts itself. cc above
+					// The new node is renamed before the search so that it counts itself. folderCount above
 					// 1 then means another folder already has this name.
 					e.Node.Name = e.Label;
-					int cc = 0;
+					int folderCount = 0;
 					TreeNode[] matches = treeViewComputers.Nodes.Find(e.Label, true);
 					foreach (TreeNode node in matches)
 					{
 						if (node.ImageKey == "ic_folder")
 						{
-							cc++;
+							folderCount++;
 						}
-						if (cc > 1)
+						if (folderCount > 1)
 						{
 							//duplicate node
 							debugtextbox.Text = debugtextbox.Text + "\nNode: " + node.Name;
@@ -431,11 +430,11 @@ namespace AssetTracker
 					{
 						if (groupsAndComputers_cache[j] != null)
 						{
-							Match tt = r1.Match(groupsAndComputers_cache[j]);
-							if (tt.Success)
+							Match headerMatch = r1.Match(groupsAndComputers_cache[j]);
+							if (headerMatch.Success)
 							{
 								//we are at a group
-								grp = tt.Groups["group"].Value;
+								grp = headerMatch.Groups["group"].Value;
 								// Name still holds the old group name here; only the label text
 								// has changed.
 								if (grp == e.Node.Name)
@@ -494,9 +493,9 @@ namespace AssetTracker
 
 		private void treeViewComputers_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			TreeView selectedNode = (TreeView)(sender);
-			Point p = selectedNode.PointToClient(new Point(e.X, e.Y));
-			TreeNode target = selectedNode.GetNodeAt(p);
+			TreeView treeView = (TreeView)(sender);
+			Point p = treeView.PointToClient(new Point(e.X, e.Y));
+			TreeNode target = treeView.GetNodeAt(p);
 			if (target == null)
 			{
 				return;
@@ -561,9 +560,9 @@ namespace AssetTracker
 
 		private void treeViewComputers_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			TreeView selectedNode = (TreeView)(sender);
-			Point p = selectedNode.PointToClient(new Point(e.X, e.Y));
-			TreeNode target = selectedNode.GetNodeAt(p);
+			TreeView treeView = (TreeView)(sender);
+			Point p = treeView.PointToClient(new Point(e.X, e.Y));
+			TreeNode target = treeView.GetNodeAt(p);
             
 			// The node under the cursor is selected to highlight the drop target. Outside any
 			// node, this sets the selection to null.
@@ -709,11 +708,9 @@ namespace AssetTracker
 			}
             
 			////check if ATSilentUpdater is in use for automatic updates
-			System.DateTime when = File.GetLastWriteTime(folderBrowserAssetDir.SelectedPath + "\\.ATSilentUpdater");
-            
 			// The updater counts as active when its marker file was written within the last 7
 			// hours. A missing file yields a write time long past, so the test fails.
-			if (when.AddHours(7) > System.DateTime.Now)
+			if (File.GetLastWriteTime(folderBrowserAssetDir.SelectedPath + "\\.ATSilentUpdater").AddHours(7) > System.DateTime.Now)
 			{
 				ATSilentUpdaterIsUsed = true;
 				debugtextbox.Text += "\nSkipping Auto-Update due to ATSilentupdater";
@@ -735,7 +732,7 @@ namespace AssetTracker
 
 			// The form-encoded body carries the version and the registration name. The 5000 ms
 			// timeout applies to both the request stream and the response.
-			byte[] bytes = System.Text.Encoding.ASCII.GetBytes("VERSION=1.26&REGGED=" + registeredTo);
+			byte[] bytes = System.Text.Encoding.ASCII.GetBytes("VERSION=" + version + "&REGGED=" + registeredTo);
 			req.ContentLength = bytes.Length;
 			req.Timeout = 5000;
 			Stream os = null;
@@ -874,7 +871,7 @@ namespace AssetTracker
 			Brush myBrush = Brushes.Gray;
             
 			int x = 0;
-			int tmpo = 3;
+			int cellPadding = 3;
 			foreach (ColumnHeader myColCaption in tmpListView.Columns)
 			{
 				//Bounds of every Header-Column
@@ -883,12 +880,12 @@ namespace AssetTracker
                 
 				e.Graphics.FillRectangle(myBrush, x + 1, 1, myColCaption.Width - 1, myFont.Height - 2);
 				//Write Header-Text
-				e.Graphics.DrawString(myColCaption.Text, myFont, Brushes.Black, x + tmpo, 0);
+				e.Graphics.DrawString(myColCaption.Text, myFont, Brushes.Black, x + cellPadding, 0);
 				// Column x positions are the running sum of widths, so the printout mirrors the
 				// on-screen column layout.
 				x = x + myColCaption.Width;
 			}
-			int ss = 0;
+			int rowOnPage = 0;
 			bool printOn = false;
 			foreach (ListViewItem myItem in tmpListView.Items)
 			{
@@ -900,9 +897,9 @@ namespace AssetTracker
 				{
 					if (myItem.Selected || tmpListView.SelectedItems.Count == 0)
 					{
-						// ss counts rows on this page. Row n is drawn at fontHeight * n, and row
+						// rowOnPage counts rows on this page. Row n is drawn at fontHeight * n, and row
 						// 0's position is taken by the header.
-						ss += 1;
+						rowOnPage += 1;
 						int s = 0;
 						int u = 0;
 						for (u = 0; u < tmpListView.Columns.Count; u++)
@@ -911,12 +908,12 @@ namespace AssetTracker
 							{
 								s += tmpListView.Columns[u - 1].Width;
 							}
-							e.Graphics.DrawString(myItem.SubItems[u].Text, myFont, Brushes.Black, s + tmpo, myFont.Height * ss);
+							e.Graphics.DrawString(myItem.SubItems[u].Text, myFont, Brushes.Black, s + cellPadding, myFont.Height * rowOnPage);
 						}
 						// Once the row after this one would cross the bottom margin, or the page's
 						// bottom in points (Mono's printer graphics draws in points, not hundredths
 						// of an inch), the next page starts at the row after this one.
-						if (myFont.Height * (ss + 2) >= Math.Min(e.MarginBounds.Bottom, e.PageSettings.Bounds.Bottom * 72 / 100))
+						if (myFont.Height * (rowOnPage + 2) >= Math.Min(e.MarginBounds.Bottom, e.PageSettings.Bounds.Bottom * 72 / 100))
 						{
 							printOn = false;
 							printStoppedAtRow = myItem.Index + 1;
@@ -1010,20 +1007,20 @@ namespace AssetTracker
 					// Started on the form's thread, whose tree and status bar it marks.
 					Invoke((MethodInvoker)delegate { getComputerInfo(key); });
                     
-					Process[] pname = Process.GetProcessesByName("wscript");
+					Process[] wscriptProcesses = Process.GetProcessesByName("wscript");
                     
 					// Throttles the runs: waits while more than 10 wscript processes are running
 					// before the next computer.
-					while (pname.Length > 10)
+					while (wscriptProcesses.Length > 10)
 					{
-						pname = Process.GetProcessesByName("wscript");
+						wscriptProcesses = Process.GetProcessesByName("wscript");
 						Thread.Sleep(100);
 						//wait until all processes are done working.
 					}
 				}
-				catch (Exception stupidprogrammererror)
+				catch (Exception ex)
 				{
-					debugtextbox.Text = debugtextbox.Text + "\n" + stupidprogrammererror.Message;
+					debugtextbox.Text = debugtextbox.Text + "\n" + ex.Message;
 				}
 			}
 		}
