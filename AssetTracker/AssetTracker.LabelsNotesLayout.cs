@@ -50,8 +50,7 @@ namespace AssetTracker
             if (saveResult != DialogResult.OK)
                 return;
 
-            string targetFile = saveFileCSV.FileName;
-            var outFile = new StreamWriter(targetFile);
+            var outFile = new StreamWriter(saveFileCSV.FileName);
 
             string content = "";
             foreach (ColumnHeader ch in lv.Columns)
@@ -210,7 +209,7 @@ namespace AssetTracker
                 // the next load.
                 if ((string)entry.Value != "")
                 {
-                    file_writer.WriteLine((string)entry.Key + ";" + (string)entry.Value);
+                    file_writer.WriteLine(entry.Key + ";" + entry.Value);
                 }
             }
             file_writer.Close();
@@ -396,8 +395,8 @@ namespace AssetTracker
 
             if (richTextNotes.Text.Length > 0)
             {
-                // Clearing the box raises TextChanged and sets the modified flag; line 375 resets
-                // it after loading.
+                // Clearing the box raises TextChanged and sets the modified flag; the end of this
+                // method resets it after loading.
                 richTextNotes.Text = "";
             }
             if (File.Exists(noteFile))
