@@ -108,13 +108,13 @@ namespace AssetTracker
 			txtwarningDays.Text				= System.Convert.ToString(at.warningDays);
 			txtdeleteDays.Text				= System.Convert.ToString(at.deleteDays);
             txtAutoUpdateDays.Text          = System.Convert.ToString(at.updateDays);
-            // Cleared so fillLicenseHT starts from an empty table and does not hit duplicate keys.
+            // Cleared so fillAliasHT starts from an empty table and does not hit duplicate keys.
             colTypes.Clear();
 
 			// fill the hashtable with alias and original name
-			fillLicenseHT();
+			fillAliasHT();
 			
-			// The worker starts only after fillLicenseHT has filled colTypes, because
+			// The worker starts only after fillAliasHT has filled colTypes, because
 			// populatecheckListBox reads colTypes to decide checkmarks and aliases.
 			populateCats = new Thread(new ThreadStart(this.populatecheckListBox));
             populateCats.Start();
@@ -276,7 +276,7 @@ namespace AssetTracker
 		/// <summary>
 		/// User wants to set an alias for an entry or wants to change the alias
 		/// </summary>
-		private void label()
+		private void editAlias()
 		{
 			try
 			{
@@ -297,7 +297,7 @@ namespace AssetTracker
 			catch
 			{
 			}
-		}	// end label (MouseUp - Overview-Tab)
+		}	// end editAlias (MouseUp - Overview-Tab)
 		
 		/// <summary>
 		/// Populates the checkedListBox with the indicators
@@ -466,7 +466,7 @@ namespace AssetTracker
 		/// <summary>
 		/// Fills a Hashtable with alias and original name
 		/// </summary>
-		private void fillLicenseHT()
+		private void fillAliasHT()
 		{
 			//get the single categories
 			System.IO.StreamReader cfile = new System.IO.StreamReader(at.file_config);
@@ -504,16 +504,16 @@ namespace AssetTracker
 				{
 
 					// create our key and value
-                    System.Text.RegularExpressions.Match mx2 = r.Match(cl);
+                    System.Text.RegularExpressions.Match aliasMatch = r.Match(cl);
 
                     // add our match to the hashtable
-                    colTypes.Add(mx2.Groups["type"].Value, mx2.Groups["alias"].Value);
+                    colTypes.Add(aliasMatch.Groups["type"].Value, aliasMatch.Groups["alias"].Value);
 
 				}
 			}
 			
 			cfile.Close();
-		}	// end fillLicenseHT
+		}	// end fillAliasHT
 
 		/// <summary>
 		/// Only called on close and save/update collection
@@ -526,8 +526,7 @@ namespace AssetTracker
 			if (wasChanged && !wasSaved)
 			{
 				// Do you want to save the changes?
-				System.Windows.Forms.DialogResult DRMsgIfWasChanged = System.Windows.Forms.DialogResult.None;
-				DRMsgIfWasChanged = System.Windows.Forms.MessageBox.Show(
+				System.Windows.Forms.DialogResult DRMsgIfWasChanged = System.Windows.Forms.MessageBox.Show(
 					"You did not save your changes. Do you want to save it now?",
 					"Saving settings",
 					System.Windows.Forms.MessageBoxButtons.YesNo,
@@ -730,7 +729,7 @@ namespace AssetTracker
 				// Relies on the MouseDown handler having selected the clicked item first.
 				if(checkedListBoxShowInAllList.SelectedItems[0].Checked == false)
 				{
-					label();
+					editAlias();
 				}
 				else
 				{
@@ -981,13 +980,13 @@ namespace AssetTracker
             string dir_cachedata = System.Environment.GetEnvironmentVariable("tmp") + "\\AssetTracker";
             
             System.IO.DirectoryInfo ddir = new System.IO.DirectoryInfo(dir_cachedata);
-            foreach (System.IO.FileInfo di in ddir.GetFiles("*.AT"))
+            foreach (System.IO.FileInfo fi in ddir.GetFiles("*.AT"))
             {
                 try
                 {
                     // A file that cannot be deleted is logged and skipped, so the rest are still
                     // removed.
-                    di.Delete();
+                    fi.Delete();
                 }
                 catch(Exception er)
                 {
