@@ -294,7 +294,7 @@ namespace AssetTracker
                         }
                         if (text == "Language")
                         {
-                            value = InternalConverters.countryCode2Name(value);
+                            value = InternalConverters.languageCode2Name(value);
                         }
                         // text formatting
                         if (typeParts[0] == ("SOFTWARE") && firstpass == 0)

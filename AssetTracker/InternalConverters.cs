@@ -58,7 +58,7 @@ namespace AssetTracker
         /// Names the language of a Windows LCID, for example "1031" gives "German (Germany)".
         /// Any other value (not a number, or no known LCID) is given back unchanged.
         /// </summary>
-        public static string countryCode2Name(string code)
+        public static string languageCode2Name(string code)
         {
             try
             {

@@ -21,8 +21,7 @@ namespace AssetTracker
             listviewProcessExplorer.ListViewItemSorter = lvwColumnSorter;
             // Loading runs on its own thread so the form opens without waiting for the remote
             // computer to answer.
-            System.Threading.Thread Thread1 = new System.Threading.Thread(showTasksOnRemoteMachine);
-            Thread1.Start();
+            new System.Threading.Thread(showTasksOnRemoteMachine).Start();
         }
 
         // showTasksOnRemoteMachine

@@ -57,7 +57,7 @@ namespace AssetTracker.Tests
         [InlineData("abc", "abc")]
         public void LanguageCodesAreNamed(string code, string name)
         {
-            Assert.Equal(name, InternalConverters.countryCode2Name(code));
+            Assert.Equal(name, InternalConverters.languageCode2Name(code));
         }
 
         [Fact]
