@@ -48,10 +48,6 @@ namespace ATSilentUpdater
 		{
       //inti service
       InitializeComponent();
-      
-      //Eventlog anlegen
-      EventLog eventLog1 = new EventLog();
-      eventLog1.Source = "ATSilentUpdater";
     }
 
 
@@ -166,8 +162,7 @@ namespace ATSilentUpdater
       getComputerToUpdate();
 
       //start thread for making updates
-      ThreadStart autoupdateThreadStart = new ThreadStart(this.updateComputers);
-      autoupdate_Thread = new Thread(autoupdateThreadStart);
+      autoupdate_Thread = new Thread(new ThreadStart(this.updateComputers));
       autoupdate_Thread.Start();
 
       if (!File.Exists(touchFile))
@@ -202,8 +197,6 @@ namespace ATSilentUpdater
       FileStream filestr = null;
       try
       {
-				string temp = Environment.GetEnvironmentVariable ("SystemRoot");
-
 				RegistryKey ATSoftwareKey = Registry.LocalMachine.OpenSubKey("Software\\AssetTracker");
 				string pathConfigCfg = (string)ATSoftwareKey.GetValue("Install_Dir");
 				pathConfigCfg = pathConfigCfg + "\\config.cfg";
@@ -214,7 +207,6 @@ namespace ATSilentUpdater
 				//variables
 				string param = "";
 				Regex regExPara = new Regex (@"[\[]+(?<category>.*)[\]]+");
-				Regex regExValue = new Regex (".*=+.*");
 				string line;
 				string aktCat = "";
 				Match actCat;
@@ -405,22 +397,22 @@ namespace ATSilentUpdater
       {
         //updates with defined service account
       
-        ProcessStartInfo myProcess = new ProcessStartInfo();
+        ProcessStartInfo startInfo = new ProcessStartInfo();
       
-        myProcess.FileName="wscript.exe";
-        myProcess.Arguments= "\"" + PATHVBSCRIPT + "\" \"" + computer + "\" \"" + assetdir + "\"";
-        myProcess.UserName = DIFFUSERNAME;
-        myProcess.Password = DIFFUSERPASS;
-        myProcess.Domain = DIFFUSERDOMAIN;    //Domain of the User
-        myProcess.UseShellExecute = false;
-        myProcess.LoadUserProfile = false;
+        startInfo.FileName="wscript.exe";
+        startInfo.Arguments= "\"" + PATHVBSCRIPT + "\" \"" + computer + "\" \"" + assetdir + "\"";
+        startInfo.UserName = DIFFUSERNAME;
+        startInfo.Password = DIFFUSERPASS;
+        startInfo.Domain = DIFFUSERDOMAIN;    //Domain of the User
+        startInfo.UseShellExecute = false;
+        startInfo.LoadUserProfile = false;
 			
 			  //the servive execution folder is inaccessable for the user, so we need to get a new base
-			  myProcess.WorkingDirectory =	Environment.GetEnvironmentVariable("tmp");    
+			  startInfo.WorkingDirectory =	Environment.GetEnvironmentVariable("tmp");    
       
         try
         {
-          Process.Start(myProcess);
+          Process.Start(startInfo);
         }
         catch (Exception e)
         {

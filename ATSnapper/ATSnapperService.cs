@@ -27,8 +27,6 @@ namespace ATSnapper {
 
     public ATSnapperService() {
       InitializeComponent();
-      EventLog ev =new EventLog();
-      ev.Source = "ATSnapper";
    
     }
 
@@ -129,11 +127,11 @@ namespace ATSnapper {
     private void createSnapshotNow() {
 
       DateTime datum = DateTime.Now;
-      string comparedate = datum.ToString("HH");
+      string currentHour = datum.ToString("HH");
       foreach (string sHour in snapHours) {
         // An hour listed in HOUR triggers one snapshot only; snappedThisHourTime blocks repeats
         // from the 10-minute timer within that same hour.
-        if (comparedate == sHour && snappedThisHourTime != comparedate) {
+        if (currentHour == sHour && snappedThisHourTime != currentHour) {
           snapIt = true;
         }
       }
@@ -163,15 +161,15 @@ namespace ATSnapper {
       // only files copied in this run.
       Directory.CreateDirectory(thisSnapDir);
       DirectoryInfo currentDir = new DirectoryInfo(assetdir);
-      foreach (FileInfo fileList in currentDir.GetFiles("*.AT")) {
+      foreach (FileInfo assetFile in currentDir.GetFiles("*.AT")) {
         bool neueDatei = true;
         DateTime lastDate = new DateTime();
         // Finds the newest dated folder that already holds this file; with no match lastDate stays
         // at DateTime's default value and neueDatei stays true.
-        foreach (DirectoryInfo aSubDirs in aDir.GetDirectories()) {
-          if (File.Exists(aDir + "\\" + aSubDirs.Name + "\\" + fileList.Name)) {
+        foreach (DirectoryInfo dateDir in aDir.GetDirectories()) {
+          if (File.Exists(aDir + "\\" + dateDir.Name + "\\" + assetFile.Name)) {
             neueDatei = false;
-            string[] datumInArray = aSubDirs.Name.Split('.');
+            string[] datumInArray = dateDir.Name.Split('.');
             try {
               // A folder name that is not three numeric dot-separated parts throws and is logged,
               // so that folder is left out of the newest-date search.
@@ -185,12 +183,12 @@ namespace ATSnapper {
 
           }
         }
-        string lastFileName = aDir + "\\" + lastDate.ToString("yyyy.MM.dd") + "\\" + fileList.Name;
+        string lastFileName = aDir + "\\" + lastDate.ToString("yyyy.MM.dd") + "\\" + assetFile.Name;
         try {
           // Copies when the file is new or differs from its newest snapshot; a copy error is
           // logged, and that file is left out.
-          if (!compareFiles(assetdir + "\\" + fileList.Name, lastFileName) || neueDatei) {
-            File.Copy(assetdir + "\\" + fileList.Name, thisSnapDir + "\\" + fileList.Name);
+          if (!compareFiles(assetdir + "\\" + assetFile.Name, lastFileName) || neueDatei) {
+            File.Copy(assetdir + "\\" + assetFile.Name, thisSnapDir + "\\" + assetFile.Name);
           }
         } catch (Exception err) {
           eventLog1.WriteEntry("Error: " + err.Message);
@@ -203,7 +201,7 @@ namespace ATSnapper {
       eventLog1.WriteEntry("Snapshot " + addFolderName + " created", EventLogEntryType.Information);
       // Records the hour only after a full run, so an exception earlier leaves snapIt set and the
       // next tick retries.
-      snappedThisHourTime = comparedate;
+      snappedThisHourTime = currentHour;
       snapIt = false;
     }
 
@@ -260,8 +258,6 @@ namespace ATSnapper {
     private void GetCommonVars() {
       FileStream fs = null;
       try {
-        string tmpDir = Environment.GetEnvironmentVariable("SystemRoot");
-
         RegistryKey rk = Registry.LocalMachine.OpenSubKey("Software\\AssetTracker");
         string iniPlace = (string)rk.GetValue("Install_Dir");
         iniPlace += "\\config.cfg";
@@ -272,7 +268,6 @@ namespace ATSnapper {
         // Any line containing bracketed text switches the current section, for example "[Snapper]"
         // gives Snapper.
         Regex myreg = new Regex(@"[[]+(?<category>.*)[]]+");
-        Regex values = new Regex(@".*=+.*");
         Match myma;
         string s;
         string hoursList = "";
