@@ -27,7 +27,7 @@ namespace ATSilentUpdater
 
             //write the encrypted text into a memorystream
             MemoryStream myMemoryStream = new MemoryStream();
-            CryptoStream myCryptoStream = new CryptoStream((Stream)myMemoryStream, encryptor, CryptoStreamMode.Write);
+            CryptoStream myCryptoStream = new CryptoStream(myMemoryStream, encryptor, CryptoStreamMode.Write);
             myCryptoStream.Write(plainTextBytes, 0, plainTextBytes.Length);
             myCryptoStream.FlushFinalBlock();
 
@@ -61,7 +61,7 @@ namespace ATSilentUpdater
             ICryptoTransform decryptor = Rijndael.CreateDecryptor(keyBytes, initVectorBytes);
 
             MemoryStream myMemoryStream = new MemoryStream(cipherTextBytes);
-            CryptoStream myCryptoStream = new CryptoStream((Stream)myMemoryStream, decryptor, CryptoStreamMode.Read);
+            CryptoStream myCryptoStream = new CryptoStream(myMemoryStream, decryptor, CryptoStreamMode.Read);
 
             //decrypt the blocks
             byte[] plainTextBytes = new byte[cipherTextBytes.Length];
