@@ -13,7 +13,7 @@ namespace AssetTracker.Tests
     [Collection("Services")]
     public class AssetTrackerTests : FormTest
     {
-        // A1: the asset folder read into the tree (All, groups, Unassigned), summary and overview.
+        // The asset folder read into the tree (All, groups, Unassigned), summary and overview.
         [Fact]
         public void StartLoadsTheAssetFolderIntoTreeSummaryAndOverview()
         {

@@ -69,7 +69,7 @@ namespace AssetTracker.Tests
 
         string[] ConfigLines { get { return File.ReadAllLines(Path.Combine(dir, "config.cfg")); } }
 
-        // A2: a category node fills the table: product keys decoded (also a mapped one), language
+        // A category node fills the table: product keys decoded (also a mapped one), language
         // named; the last-update age and the computer's note.
         [Fact]
         public void CategoryNodeFillsTheDetailView()
@@ -91,7 +91,7 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { decodedKey, "" }, Texts(table, 1));
         }
 
-        // A3: a note written on a category node is kept for its computer when the prompt is
+        // A note written on a category node is kept for its computer when the prompt is
         // answered Yes, and comes back when the computer is selected again.
         [Fact]
         public void UnsavedNoteIsSavedFromThePromptAndReloaded()
@@ -110,7 +110,7 @@ namespace AssetTracker.Tests
             Assert.Equal("Desk 12", notes.Text);
         }
 
-        // A4: a value entered for an empty row is kept in completedata.lst and shown in the detail
+        // A value entered for an empty row is kept in completedata.lst and shown in the detail
         // view and the overview.
         [Fact]
         public void CompletedValueIsKeptAndShown()
@@ -131,8 +131,8 @@ namespace AssetTracker.Tests
             Assert.Equal("OptiPlex 780", Row(Get<ListView>("listViewOverview"), "pc1").SubItems[1].Text);
         }
 
-        // A5: totals, up to date, out of date, errors, computers per OS; a double-click on a
-        // computer selects it in the tree. A1's marks in the tree rest on the same files.
+        // Totals, up to date, out of date, errors, computers per OS; a double-click on a
+        // computer selects it in the tree. The start's marks in the tree rest on the same files.
         [Fact]
         public void SummaryCountsAndLeadsToTheComputerAndTheTreeMarksTheComputers()
         {
@@ -156,7 +156,7 @@ namespace AssetTracker.Tests
             Assert.Equal("Detailed", form.tabControlRight.SelectedTab.Name);
         }
 
-        // A6: the [Overview] columns, a group's filter button, sorting, reordered columns saved,
+        // The [Overview] columns, a group's filter button, sorting, reordered columns saved,
         // and a double-click leading to the computer.
         [Fact]
         public void OverviewShowsFiltersSortsAndSavesItsColumns()
@@ -190,7 +190,7 @@ namespace AssetTracker.Tests
             Assert.Equal("pc2", form.treeViewComputers.SelectedNode.Parent.Name);
         }
 
-        // A7: the settings shown unchanged, the columns listed (on the form's thread), an overview
+        // The settings shown unchanged, the columns listed (on the form's thread), an overview
         // column chosen with its alias, the cache cleaned, and the unsaved-changes prompt saving
         // everything (password encrypted).
         [Fact]
@@ -238,7 +238,7 @@ namespace AssetTracker.Tests
             Assert.Equal("Processor", Get<ListView>("listViewOverview").Columns[2].Text);
         }
 
-        // A8: software counted over all computers, moved to the licensed list (owned count edited)
+        // Software counted over all computers, moved to the licensed list (owned count edited)
         // and the free list, removed again, its computers shown; licenses.lst saved.
         [Fact]
         public void LicensesAreCountedMovedEditedAndRemoved()
@@ -273,7 +273,7 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "[ignore]7-Zip|0" }, File.ReadAllLines(licenses));
         }
 
-        // A8: with two entries selected, "to licensed" and "to free" take exactly those two out
+        // With two entries selected, "to licensed" and "to free" take exactly those two out
         // of the list of all software, and leave none of it selected.
         [Theory]
         [InlineData("button1_Click", "licenseViewList")]
@@ -295,7 +295,7 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "Adobe Reader", "Mozilla Firefox" }, Texts(Get<ListView>(target)));
         }
 
-        // A8: a reload started while a load is still alive (waiting for the form's thread, which
+        // A reload started while a load is still alive (waiting for the form's thread, which
         // pumps nothing here) ends that load; each entry is then listed once, counted once.
         [Fact]
         public void ReloadWhileLoadingAbortsTheFirstLoad()

@@ -46,7 +46,7 @@ namespace AssetTracker.Tests
 
         string[] Lines(string file) => File.ReadAllLines(Path.Combine(dir, file));
 
-        // A9: F6 copies new and changed files to today's folder; the tree; a snapshot's changes.
+        // F6 copies new and changed files to today's folder; the tree; a snapshot's changes.
         [Fact]
         public void SnapshotCopiesChangedFilesAndShowsTheirDifferences()
         {
@@ -85,7 +85,7 @@ namespace AssetTracker.Tests
             Assert.Equal(same, Call("compareFiles", asset, snapshot));
         }
 
-        // A10: one type from the search tab, any from the title box, searched behind the form's
+        // One type from the search tab, any from the title box, searched behind the form's
         // thread that shows the results; double-click to the computer.
         [Fact]
         public void SearchFindsTextOfOneTypeAndLeadsToTheComputer()
@@ -119,7 +119,7 @@ namespace AssetTracker.Tests
             Assert.Equal(3, results.Items.Count);
         }
 
-        // A10: an empty search text matches every line of several large files; the list holds
+        // An empty search text matches every line of several large files; the list holds
         // every hit and is still drawn.
         [Fact]
         public void SearchMatchingEveryLineFillsTheList()
@@ -141,7 +141,7 @@ namespace AssetTracker.Tests
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ErrorReport);
         }
 
-        // A11: a group added, a computer dragged onto it, one moved by menu into a renamed group.
+        // A group added, a computer dragged onto it, one moved by menu into a renamed group.
         [Fact]
         public void GroupsAreAddedAndFilledByDragAndDropAndMenu()
         {
@@ -198,7 +198,7 @@ namespace AssetTracker.Tests
             Assert.Contains("pc1", Texts(tree.Nodes[change == "remove" ? "Unassigned" : change].Nodes));
         }
 
-        // A12: a label set on all nodes, one already taken refused in the Rename edit, removed.
+        // A label set on all nodes, one already taken refused in the Rename edit, removed.
         [Fact]
         public void LabelsAreSetRefusedWhenTakenAndRemoved()
         {
@@ -227,7 +227,7 @@ namespace AssetTracker.Tests
             Assert.Equal("pc1", Node("pc1", "All").Text);
         }
 
-        // A13: an icon set from the computer's menu; "Remove", enabled once there is one.
+        // An icon set from the computer's menu; "Remove", enabled once there is one.
         [Fact]
         public void IconsAreSetAndRemoved()
         {
@@ -249,7 +249,7 @@ namespace AssetTracker.Tests
             Assert.Equal("ic_computer", Node("pc1").ImageKey);
         }
 
-        // A14: a removed computer's file, note, tree nodes and overview row are gone.
+        // A removed computer's file, note, tree nodes and overview row are gone.
         [Fact]
         public void RemovingAComputerDeletesItsFileNoteAndEntries()
         {
@@ -268,7 +268,7 @@ namespace AssetTracker.Tests
             Assert.Equal(new[] { "pc2" }, Rows(Get<ListView>("listViewOverview")));
         }
 
-        // A15: Export > CSV writes the columns and the selected rows, or all when none is.
+        // Export > CSV writes the columns and the selected rows, or all when none is.
         [Theory]
         [InlineData(false, new[] { "Computer;Operating system", "pc1;Windows XP", "pc2;Windows 7" })]
         [InlineData(true, new[] { "Computer;Operating system", "pc2;Windows 7" })]
@@ -287,7 +287,7 @@ namespace AssetTracker.Tests
             Assert.Equal(csv, Lines("Overview.csv"));
         }
 
-        // A16: Ctrl+A, Ctrl+C, a Copy menu, the search box's copy and paste (clipboard read back).
+        // Ctrl+A, Ctrl+C, a Copy menu, the search box's copy and paste (clipboard read back).
         [Fact]
         public void RowsAndSearchTextGoThroughTheClipboard()
         {
@@ -311,7 +311,7 @@ namespace AssetTracker.Tests
             Assert.Equal("firefox", Clipboard.GetText());
         }
 
-        // A22: F5 reads the asset folder again behind its progress window, licences included, on
+        // F5 reads the asset folder again behind its progress window, licences included, on
         // the form's thread.
         [Fact]
         public void RefreshReadsTheAssetFolderAgain()
@@ -338,7 +338,7 @@ namespace AssetTracker.Tests
             Assert.Equal("2", form.licenseViewList.Items["Mozilla Firefox"].SubItems[1].Text);
         }
 
-        // A28: pane chooser, enlarged data view; layout saved on close and used at the next start.
+        // Pane chooser, enlarged data view; layout saved on close and used at the next start.
         [Fact]
         public void LayoutIsChosenSavedOnCloseAndRestored()
         {
@@ -376,7 +376,7 @@ namespace AssetTracker.Tests
             Assert.Equal("Processor", Get<ListView>("listViewOverview").Columns[1].Text);
         }
 
-        // A29: the Debug tab stays only with DEBUG=True.
+        // The Debug tab stays only with DEBUG=True.
         [Theory]
         [InlineData("True", true)]
         [InlineData("False", false)]
@@ -388,7 +388,7 @@ namespace AssetTracker.Tests
             Assert.Equal(shown, form.tabControlRight.TabPages.ContainsKey("tabDebug"));
         }
 
-        // A30: FILTERERROR drops error computers, but for labeled ones with FILTERERRORLABELED.
+        // FILTERERROR drops error computers, but for labeled ones with FILTERERRORLABELED.
         // (WARNINGDAYS=0 has the error read whatever the file's age.)
         [Theory]
         [InlineData("False", new[] { "pc1" })]
@@ -404,7 +404,7 @@ namespace AssetTracker.Tests
             Assert.Equal(shown, form.colComputers.Cast<string>());
         }
 
-        // A31: cache in %tmp%\AssetTracker; data past DELETEDAYS deleted; .ATSnapper stops F6 too.
+        // Cache in %tmp%\AssetTracker; data past DELETEDAYS deleted; .ATSnapper stops F6 too.
         [Fact]
         public void CachedModeOldDataAndSnapperInUse()
         {

@@ -45,7 +45,7 @@ namespace AssetTracker.Tests
             }
         }
 
-        // S1: out-of-date files are collected again, the touch file and the log tell of it.
+        // Out-of-date files are collected again, the touch file and the log tell of it.
         [Fact]
         public void SilentUpdaterUpdatesOutOfDateComputersAtStart()
         {
@@ -115,7 +115,7 @@ namespace AssetTracker.Tests
             Assert.Equal("<SYSTEM>old<", Read(file));
         }
 
-        // S2: files changed since their newest snapshot go to today's folder.
+        // Files changed since their newest snapshot go to today's folder.
         [Fact]
         public void SnapperCopiesChangedFilesToTodaysFolderAtStart()
         {

@@ -1,4 +1,4 @@
-// Tests of the jobs that reach Windows, other computers and the maker's servers (A17, A23-A27),
+// Tests of the jobs that reach Windows, other computers and the maker's servers,
 // run on the stand-ins of stubs/ (the PDF printer, the remote tools, the update server, user32).
 using System;
 using System.Diagnostics;
@@ -17,7 +17,7 @@ namespace AssetTracker.Tests
     [Collection("Services")]
     public class StandInJobsTests : FormTest
     {
-        // A17: page setup to landscape, Print... with OK, a preview (a page, no job), Print... again:
+        // Page setup to landscape, Print... with OK, a preview (a page, no job), Print... again:
         // two PDFs, each holding every row of a list longer than a page.
         [Fact]
         public void PageSetupPreviewAndPrintWriteAPdf()
@@ -68,7 +68,7 @@ namespace AssetTracker.Tests
             return output;
         }
 
-        // A23: Manage, Remote desktop and Explorer (C$) start their programs for the selected computer.
+        // Manage, Remote desktop and Explorer (C$) start their programs for the selected computer.
         [Theory]
         [InlineData("manageToolStripMenuItem_Click", "compmgmt.msc /computer:pc1")]
         [InlineData("remoteDesktopToolStripMenuItem_Click", "mstsc.exe /v:pc1")]
@@ -88,7 +88,7 @@ namespace AssetTracker.Tests
             Assert.Equal(started, File.ReadAllLines(log)[before]);
         }
 
-        // A23: Task manager on this machine's own name lists a process the test started, while
+        // Task manager on this machine's own name lists a process the test started, while
         // short-lived processes end as the list is read; a column click sorts the rows.
         [Fact]
         public void TaskManagerListsThisMachinesProcessesAndSorts()
@@ -123,7 +123,7 @@ namespace AssetTracker.Tests
             }
         }
 
-        // A24: at start the stand-in server reports a newer version; the question is answered No.
+        // At start the stand-in server reports a newer version; the question is answered No.
         [Fact]
         public void StartSaysANewerVersionExists()
         {
@@ -154,7 +154,7 @@ namespace AssetTracker.Tests
             Assert.Equal(expected, result);
         }
 
-        // A25: with no regged file, or one whose hash does not match, the program stays unregistered.
+        // With no regged file, or one whose hash does not match, the program stays unregistered.
         [Theory]
         [InlineData(null)]
         [InlineData("Someone|not-the-hash")]
@@ -175,7 +175,7 @@ namespace AssetTracker.Tests
             Assert.Equal(regged != null, File.Exists(Path.Combine(dir, "regged")));
         }
 
-        // A26: the tray icon's double-click hides the window, its menu opens and hides it. Minimising
+        // The tray icon's double-click hides the window, its menu opens and hides it. Minimising
         // calls user32's ShowWindow, answered here by the stand-in (Mono reports a window minimised
         // only through a window manager, so OnResize's branch and the balloon tip are seen on screen).
         [Fact]
@@ -193,7 +193,7 @@ namespace AssetTracker.Tests
             Assert.Equal(1, typeof(MainForm).GetMethod("ShowWindow", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { form.Handle, 0 }));
         }
 
-        // A27: an exception that reaches Application.ThreadException shows the error report.
+        // An exception that reaches Application.ThreadException shows the error report.
         [Fact]
         public void UnhandledExceptionShowsTheErrorReport()
         {

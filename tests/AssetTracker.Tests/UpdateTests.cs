@@ -1,4 +1,4 @@
-// A18-A21: computers updated through the collector (the stand-in of ServiceTests.Collector) from
+// Computers updated through the collector (the stand-in of ServiceTests.Collector) from
 // the main form's menus, the Single and Mass update dialogs and at start.
 using System;
 using System.Collections;
@@ -20,7 +20,7 @@ namespace AssetTracker.Tests
         const string Host = "localhost";
         const string Unknown = "pc-unknown";
 
-        // A18: Update in the tree's menu (direct collector) and, for two rows at once, in the
+        // Update in the tree's menu (direct collector) and, for two rows at once, in the
         // overview's (wscript.exe with the alternate credentials, cached mode: the cache gets the
         // new file), answering the warning first; the tree and status bar are changed on the form's thread.
         [Theory]
@@ -79,7 +79,7 @@ namespace AssetTracker.Tests
                 Assert.Equal("<SYSTEM>" + Unknown + "<\n<SYSTEM.Type>Desktop<\n", File.ReadAllText(unknown));
         }
 
-        // A19, and a name that does not resolve: its node gets the error icon.
+        // The Single update dialog, and a name that does not resolve: its node gets the error icon.
         [Fact]
         public void SingleUpdateOfAnUnresolvedNameMarksItWithTheErrorIcon()
         {
@@ -102,7 +102,7 @@ namespace AssetTracker.Tests
             }
         }
 
-        // A19 with an empty name: OK starts no update.
+        // The Single update dialog with an empty name: OK starts no update.
         [Fact]
         public void SingleUpdateWithNoNameStartsNothing()
         {
@@ -116,7 +116,7 @@ namespace AssetTracker.Tests
             Assert.Equal(status, form.statusBarText.Text);
         }
 
-        // A20: the Mass update dialog offers the tracked computers and collects them all.
+        // The Mass update dialog offers the tracked computers and collects them all.
         [Fact]
         public void MassUpdateCollectsEveryTrackedComputer()
         {
@@ -144,7 +144,7 @@ namespace AssetTracker.Tests
             Assert.Contains("<SYSTEM.Error>", File.ReadAllText(unknown));
         }
 
-        // A21: files older than UPDATEDAYS are queued at start and collected, unless
+        // Files older than UPDATEDAYS are queued at start and collected, unless
         // .ATSilentUpdater is younger than seven hours.
         [Theory]
         [InlineData(8, true)]
